@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using PowerMeterUtility.Dialogs;
+using System.IO.Ports;
+using PowerMeterUtility.Utility;
+using PowerMeterUtility.Global;
+using PowerMeterUtility.Helps;
+
+namespace PowerMeterUtility
+{
+    public partial class MainForm : Form
+    {
+        public static bool IsMainFormClosed = false;
+        public static bool IsMainFormInitialed = false;
+        /// <summary>
+        /// Order matches the index a caller picks from a parity list: 0 None, 1 Odd, 2 Even, so
+        /// reordering changes which parity a stored index selects.
+        /// </summary>
+        public static Parity[] DefaultParity = new Parity[] { Parity.None, Parity.Odd, Parity.Even };
+        public static DataCOMForm dcform = new DataCOMForm();
+        public static uint ID_Number = 24;
+
+
+        /// <summary>
+        /// Field layout mirrors a port device-change broadcast header, so fields must keep this
+        /// order and these types for marshalling to line up.
+        /// </summary>
+        public struct DEV_BROADCAST_PORT
+        {
+            public uint dbcv_size;
+            public uint dbcv_devicetype;
+            public uint dbcv_reserved;
+            public char dbcp_name;
+        }
+    }
+}

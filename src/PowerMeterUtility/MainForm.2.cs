@@ -9,7 +9,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Net.Sockets;
 
-using MeterProtocol;
 using PowerMeterUtility.Actions;
 using PluginCore;
 using System.Drawing.Design;

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using PowerMeterUtility.Actions;
-using PowerMeterUtility.Configuration;
+using PowerMeterUtility.Models;
 using PowerMeterUtility.Properties;
 using PluginCore.Utilities;
 using Modbus;

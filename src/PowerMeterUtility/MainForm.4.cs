@@ -10,12 +10,10 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Configuration.Install;
 
 using Modbus.Device;
-using Modbus.Utility;
 
 using PluginCore;
 using PluginCore.Localization;
 using PluginCore.Utilities;
-using PluginCore.Controls;
 using PluginCore.Helpers;
 
 using PowerMeterUtility;
@@ -261,7 +259,7 @@ namespace PowerMeterUtility
             Invoke(new MethodInvoker(() =>
             {
                 ushort[] writeval = null;
-                writeval = new ushort[2];
+                writeval = new ushort[1];
                 writeval[0] = (ushort)(comboBoxSelect.SelectedIndex);
                 mArgs.funcNo = 16;
                 // Models in this list keep a single harmonic-select register at 4113. Other models
@@ -277,9 +275,9 @@ namespace PowerMeterUtility
                 mArgs.length = 1;
                 try
                 {
-                    // The write sends one register even though writeval has two elements. After
-                    // writing, the code waits one second before reading the register back, so the
-                    // display shows what the meter accepted.
+                    // The write sends one register. After writing, the code waits one second
+                    // before reading the register back, so the display shows what the meter
+                    // accepted.
                     pmmsClient.RTU_Write(mArgs, writeval);
                     Thread.Sleep(1000);
                     mArgs.funcNo = 3;
@@ -401,7 +399,7 @@ namespace PowerMeterUtility
             Invoke(new MethodInvoker(() =>
             {
                 ushort[] writeval = null;
-                writeval = new ushort[2];
+                writeval = new ushort[1];
                 writeval[0] = (ushort)(comboBoxSelect2.SelectedIndex);
                 mArgs.funcNo = 16;
                 if (strMeterType == "PM-3133" || strMeterType == ("PM-3133-Log" ) || strMeterType == "PM-3033" || strMeterType == ("PM-3033-Log" ) || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || strMeterType == "PM-5133")

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using PowerMeterUtility.Dialogs;
 using System.IO.Ports;
 using PowerMeterUtility.Utility;
-using PowerMeterUtility.Global;
 using PowerMeterUtility.Helps;
 
 namespace PowerMeterUtility

@@ -7,11 +7,242 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Collections.Generic;
 using PowerMeterUtility.Actions;
 using PluginCore.Localization;
+using System.IO;
+using PowerMeterUtility.Models;
+using PowerMeterUtility.Datalogger;
+using PowerMeterUtility.Dialogs;
+using PowerMeterUtility.Helps;
 
 namespace PowerMeterUtility
 {
 	public partial class MainForm : Form 
 	{
+		public static MainForm Instance;
+		public CommInterfaceType CommInterface;
+
+		public bool IsDisconnect = true;
+		private bool IsInitial;
+		private bool IsChangeChannel;
+		private bool IsUpdateWiringType;
+		private bool Is_old_PM213x_Device;
+		private bool isExpertMode;
+		private bool EditFlag;
+		private bool Reload_Datalogger_Flag;
+		private bool Read_Single_Register_Flag;
+		private bool enableLog;
+
+		private string strMeterType = string.Empty;
+		private string strFirmwareVer = string.Empty;
+		private string strBuildDate = string.Empty;
+		private string strSubVer = string.Empty;
+		private string strloopVer = string.Empty;
+		private string strWiringType = string.Empty;
+		private string strWiringMode = string.Empty;
+		private string strPhaseSequence = "Not Ready";
+		private string strFreqType = string.Empty;
+		private string regWiringType = string.Empty;
+		private string strLogFilePath = string.Empty;
+		// The last status key and its arguments, kept so the status line can be shown again.
+		private string LabelKeyStr;
+		private string ArgStr0;
+		private string ArgStr1;
+		private string ArgStr2;
+
+		private float fwVerNum;
+		private float VPDfwVerNum;
+		private int intDisplayVoltage;
+		private int ChannelSelectIndex;
+		// -1 means no channel is waiting to be restored after a reconnect.
+		private int intchannelindex = -1;
+		private int HarmonicSelectIndex;
+		private int errCount;
+		private int counter_lograte;
+		private int logRateSecs;
+		private DateTime logDateTime;
+		private MeterConnectState ExecState;
+
+		private Modbus_Func_Args mArgs = new Modbus_Func_Args();
+		private Modbus_Func_Args mArgs_sys = new Modbus_Func_Args();
+		private Modbus_Func_Args mArgs_DO = new Modbus_Func_Args();
+		internal PMMSClient pmmsClient = new PMMSClient();
+		private ComSetting comSetting = new ComSetting();
+		public TcpSetting tcpSetting = new TcpSetting();
+		private DevNode devNode;
+		private ComTimer updateTimer;
+		private DatalogExportDialog dlExform;
+		internal List<string> ID_Table;
+		public StreamWriter Debuglog;
+
+		public MainForm(bool expertMode = false)
+		{
+			InitializeComponent();
+			Instance = this;
+			isExpertMode = expertMode;
+			// The meter's logged-item numbers index this table: the Info and Category combos'
+			// names, in the order the combos list them.
+			ID_Table = new List<string> {
+				"V_a", "V_b", "V_c", "V_avg", "I_a", "I_b", "I_c", "I_avg",
+				"kW_a", "kW_b", "kW_c", "kW_tot", "kVAR_a", "kVAR_b", "kVAR_c", "kVAR_tot",
+				"kVA_a", "kVA_b", "kVA_c", "kVA_tot", "PF_a", "PF_b", "PF_c", "PF_tot",
+				"kWh_a", "kWh_b", "kWh_c", "kWh_tot", "Bi_Positive_kWh", "Bi_Negitive_kWh", "Bi_Net_kWh", "Bi_Total_kWh",
+				"kVARh_a", "kVARh_b", "kVARh_c", "kVARh_tot", "kVAh_a", "kVAh_b", "kVAh_c", "kVAh_tot",
+				"Freq_a", "Freq_b", "Freq_c", "Freq_max" };
+			Debuglog = new StreamWriter(Path.Combine(PluginCore.Helpers.PathHelper.AppDir, "Debug.log"), true);
+			Debuglog.AutoFlush = true;
+		}
+
+		private void MainForm_Load(object sender, EventArgs e)
+		{
+			// Only the Realtime page stays until a meter is identified.
+			foreach (TabPage page in new TabPage[] { tabPageAnalysisInformation, tabPageDoRelay, tabPageHarmonics,
+				tabPageVoltageDipSwell, tabPageDatalog, tabPageExpertMode, tabPageRegister })
+			{
+				this.tabControl2.TabPages.Remove(page);
+			}
+			radioButton_com_CheckedChanged(radioButton_com, EventArgs.Empty);
+			dcform.FormClosing += dcform_FormClosing;
+			labelLocalIP.Text = string.Empty;
+			SetMeterConnState(MeterConnectState.FAILED, string.Empty);
+			SetReadRateStatus(-1);
+			changePMInfo(false);
+			textBoxMeterType_TextChanged(this, null);
+			correctRadioBtnLocation();
+			correctDatalogEleLocation();
+			IsMainFormInitialed = true;
+		}
+
+		private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			IsMainFormClosed = true;
+			IsDisconnect = true;
+			enableLog = false;
+			if (updateTimer != null)
+			{
+				updateTimer.Stop();
+				updateTimer.Dispose();
+			}
+			pmmsClient.Disconnect();
+			pmmsClient.Dispose();
+			UdpSearcher.USearch_Close();
+			Debuglog.Close();
+		}
+
+		private void buttonConnect_Click(object sender, EventArgs e)
+		{
+			IsDisconnect = false;
+			IsInitial = false;
+			errCount = 0;
+			IsChangeChannel = false;
+			IsUpdateWiringType = false;
+			regWiringType = string.Empty;
+			strMeterType = strWiringType = strWiringMode = strFirmwareVer = strSubVer = strloopVer = strBuildDate = string.Empty;
+			fwVerNum = 0;
+			int ret;
+			if (CommInterface == CommInterfaceType.Modbus_RTU)
+			{
+				rtuConfigControl1.ConnectStopBit = rtuConfigControl1.StopBit;
+				rtuConfigControl1.ConnectParity = rtuConfigControl1.Parity;
+				comSetting.comNo = rtuConfigControl1.ComPortNum;
+				comSetting.baudRate = rtuConfigControl1.BaudRate;
+				comSetting.dataBit = 8;
+				comSetting.stopBit = rtuConfigControl1.ConnectStopBit;
+				comSetting.parity = rtuConfigControl1.ConnectParity;
+				comSetting.timeout = rtuConfigControl1.Timeout;
+				mArgs.comNo = comSetting.comNo;
+				mArgs.modbusID = (byte)rtuConfigControl1.ID;
+				devNode = new DevNode(comSetting.comNo ?? string.Empty, string.Empty);
+				devNode.ComNo = comSetting.comNo;
+				devNode.StopBit = comSetting.stopBit;
+				devNode.Parity = comSetting.parity;
+				ret = pmmsClient.ConnectCOM(comSetting.comNo, comSetting);
+			}
+			else
+			{
+				tcpSetting.devIP = mtcpConfigControl1.UserIP.Trim();
+				if (tcpSetting.devIP.Length == 0)
+				{
+					// No address typed: the user picks a meter from the UDP search.
+					new UdpSearchDialog().ShowDialog(this);
+					if (string.IsNullOrEmpty(tcpSetting.devIP))
+					{
+						IsDisconnect = true;
+						return;
+					}
+				}
+				tcpSetting.portNo = int.Parse(mtcpConfigControl1.Port);
+				tcpSetting.timeout = mtcpConfigControl1.Timeout;
+				mArgs.comNo = tcpSetting.devIP;
+				mArgs.modbusID = (byte)mtcpConfigControl1.ID;
+				devNode = new DevNode(tcpSetting.devIP, string.Empty);
+				devNode.ComNo = tcpSetting.devIP;
+				ret = pmmsClient.ConnectTCP(tcpSetting);
+			}
+			devNode.Address = mArgs.modbusID;
+			if (ret != 0)
+			{
+				IsDisconnect = true;
+				return;
+			}
+
+			this.buttonConnect.Visible = false;
+			this.buttonConnect.Enabled = false;
+			this.buttonDisconnect.Visible = true;
+			this.buttonDisconnect.Enabled = true;
+			this.radioButton_com.Enabled = false;
+			this.radioButton_tcp.Enabled = false;
+			if (CommInterface == CommInterfaceType.Modbus_RTU)
+			{
+				this.radioButton_tcp.Font = new Font("Tahoma", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+				this.rtuConfigControl1.ConnectedStatus = true;
+			}
+			else
+			{
+				this.radioButton_com.Font = new Font("Tahoma", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+				this.mtcpConfigControl1.ConnectedStatus = true;
+				labelLocalIP.Text = tcpSetting.LocalClientIP;
+			}
+			labelLocalIP.Enabled = false;
+			correctRadioBtnLocation();
+			this.gb_dataLog.Enabled = true;
+
+			updateTimer = new ComTimer(new TimerCallback(updatePowerMeter36Tags), devNode);
+			updateTimer.Param = devNode;
+			updateTimer.Start(100, 1000);
+		}
+
+		/// <summary>
+		/// Lays the interface radios out left to right from the label's and each radio's current
+		/// width, with the designer's gaps.
+		/// </summary>
+		private void correctRadioBtnLocation()
+		{
+			radioButton_com.Location = new Point(labelCommInterface.Right + 11, radioButton_com.Location.Y);
+			radioButton_tcp.Location = new Point(radioButton_com.Right + 129, radioButton_tcp.Location.Y);
+		}
+
+		/// <summary>
+		/// Switches the texts to the checked language and shows again what depends on them.
+		/// </summary>
+		private void Lang_CheckedChanged(object sender, EventArgs e)
+		{
+			if (!((RadioButton)sender).Checked)
+			{
+				return;
+			}
+			TextHelper.LocaleVersion = sender == Lang_zh_TW ? LocaleVersion.zh_TW : sender == Lang_zh_CN ? LocaleVersion.zh_CN : LocaleVersion.en_US;
+			if (!string.IsNullOrEmpty(LabelKeyStr))
+			{
+				SetMeterConnState(ExecState, LabelKeyStr, ArgStr0, ArgStr1, ArgStr2);
+			}
+			else
+			{
+				UpdateUIState(ExecState, null);
+			}
+			textBoxMeterType_TextChanged(this, null);
+			correctRadioBtnLocation();
+			correctDatalogEleLocation();
+		}
+
 		/// <summary>
 		/// Returns the form to its pre-connection state. buttonModify_Click and buttonReset_Click
 		/// also run this handler through PerformClick before reconnecting.
@@ -37,7 +268,7 @@ namespace PowerMeterUtility
 			pmmsClient.Disconnect();
 			#region Start from initial parameter
 				IsInitial = false;
-				if (MainForm.CommInterface == CommInterfaceType.Modbus_RTU)
+				if (this.CommInterface == CommInterfaceType.Modbus_RTU)
 				{
 					this.radioButton_tcp.Font = new Font("Tahoma", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 					this.rtuConfigControl1.ConnectedStatus = false;

@@ -668,7 +668,7 @@ namespace PowerMeterUtility.Actions
             Rslt = 0;
             elapsedTime = -1;
             string comPort = mArgs.comNo;
-            if (MainForm.CommInterface == CommInterfaceType.Modbus_TCP)
+            if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_TCP)
             {
                 // In TCP mode mArgs.comNo holds the device IP, and the key is built from the
                 // form's port number in the same "ip:port" form ConnectTCP and Re_Bind_TCP use.
@@ -692,7 +692,7 @@ namespace PowerMeterUtility.Actions
                     // dropped once a disconnect has been requested.
                     if (MainForm.Instance.IsDisconnect) { return E_FAIL; }
 
-                    if (MainForm.CommInterface == CommInterfaceType.Modbus_COM) // 0=COM, 1=TCP
+                    if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_COM) // 0=COM, 1=TCP
                     {
                         // In COM mode comPort equals mArgs.comNo. A port absent from comMap throws
                         // here and ends in E_FAIL through the catch. A closed port is reopened
@@ -701,7 +701,7 @@ namespace PowerMeterUtility.Actions
                         if (port == null) { return E_FAIL; }
                         if (!port.IsOpen) { port.Open(); }
                     }
-                    else if (MainForm.CommInterface == CommInterfaceType.Modbus_TCP && tcpMap[comPort] == null)
+                    else if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_TCP && tcpMap[comPort] == null)
                     {
                         return E_FAIL;
                     }
@@ -832,7 +832,7 @@ namespace PowerMeterUtility.Actions
             try
             {
                 string comPort = mArgs.comNo;
-                if (MainForm.CommInterface == CommInterfaceType.Modbus_TCP)
+                if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_TCP)
                 {
                     comPort = mArgs.comNo + ":" + MainForm.Instance.tcpSetting.portNo.ToString();
                 }
@@ -841,13 +841,13 @@ namespace PowerMeterUtility.Actions
                     IModbusMaster modbus = modbusMap[comPort];
                     lock (modbus)
                     {
-                        if (MainForm.CommInterface == CommInterfaceType.Modbus_COM) // 0=COM, 1=TCP
+                        if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_COM) // 0=COM, 1=TCP
                         {
                             DisposableSerialPort port = comMap[mArgs.comNo];
                             if (port == null) { return E_FAIL; }
                             if (!port.IsOpen) { port.Open(); }
                         }
-                        else if (MainForm.CommInterface == CommInterfaceType.Modbus_TCP && tcpMap[comPort] == null)
+                        else if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_TCP && tcpMap[comPort] == null)
                         {
                             return E_FAIL;
                         }

@@ -141,7 +141,7 @@ namespace PowerMeterUtility.Dialogs
                 string sSearch = PluginCore.Localization.TextHelper.GetString("Label.SearchAvailableDevice");
                 this.UdpStatusText = String.Format(sSearch);
 
-                ecode = UdpSearcher.USearch_BroadcastStart("255.255.255.255", 57188, "LANNOTRA7188E,00\r", 0);  // For General model
+                ecode = UdpSearcher.USearch_BroadcastStart(UdpSearcher.SearchAddress, 57188, "LANNOTRA7188E,00\r", 0);  // For General model
                 // Any negative code ends the search. -1 additionally tells the user that no IPv4
                 // address was found.
                 if (ecode < 0)

@@ -106,6 +106,11 @@ namespace PowerMeterUtility.Helps
         /// Captured once at type load; every log call assumes this writer is not null.
         /// </summary>
         private static StreamWriter Debuglog = Globals.MainForm.Debuglog;//使用MainForm.debuglog
+        /// <summary>
+        /// Where searches and module settings are sent: the UdpSearchAddress setting of the
+        /// program's .config file, else the limited broadcast.
+        /// </summary>
+        public static string SearchAddress = System.Configuration.ConfigurationManager.AppSettings["UdpSearchAddress"] ?? "255.255.255.255";
         public static bool IsUdpInited = false;
 
         /// <summary>
@@ -504,7 +509,7 @@ namespace PowerMeterUtility.Helps
                 {
                     // Return value is ignored; a failed send surfaces as -2 because no response is
                     // recorded.
-                    USearch_BroadcastStart("255.255.255.255", 57188, sbCmdHead.ToString(), 1);
+                    USearch_BroadcastStart(SearchAddress, 57188, sbCmdHead.ToString(), 1);
 
 
                     while (!isSearchStopped)

@@ -1,0 +1,206 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Modbus.Device;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PowerMeterUtility.Tests
+{
+    /// <summary>
+    /// The meter stand-in of stubs/MeterStandIn in its own process, with a Modbus TCP master of
+    /// the test's own to look at what the meter holds.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
+        private static int nextPort = 15020;
+        private readonly Process process;
+        private IModbusMaster master;
+        public readonly int Port = Interlocked.Increment(ref nextPort);
+
+        public StandIn(string map, string options = "--no-udp")
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeterStandIn.exe");
+            string mapPath = Path.Combine(Root, "stubs", "MeterStandIn", map);
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --map \"" + mapPath + "\" --tcp " + Port + " " + options)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            process.OutputDataReceived += (sender, e) => { };
+            process.BeginOutputReadLine();
+            Ui.WaitFor(() =>
+            {
+                try
+                {
+                    master = ModbusIpMaster.CreateIp(new TcpClient("127.0.0.1", Port));
+                    return true;
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            });
+        }
+
+        public ushort[] Holding(ushort address, ushort count = 1)
+        {
+            lock (this)
+            {
+                return master.ReadHoldingRegisters(1, address, count);
+            }
+        }
+
+        public bool[] Coils(ushort address, ushort count = 1)
+        {
+            lock (this)
+            {
+                return master.ReadCoils(1, address, count);
+            }
+        }
+
+        public void Dispose()
+        {
+            master.Dispose();
+            process.Kill();
+            process.WaitForExit();
+        }
+
+        private static string FindRoot(string dir)
+        {
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "MeterStandIn")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            return dir;
+        }
+    }
+
+    /// <summary>
+    /// The program's main window on a UI thread of its own, as Program.Main starts it. The
+    /// window is left open at the end (only disconnected): the UDP searcher keeps the first
+    /// window's log for the whole process.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        public MainForm Form;
+
+        public Ui(bool expertMode = false)
+        {
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                Form = new MainForm(expertMode);
+                Form.Shown += (sender, e) => shown.Set();
+                Application.Run(Form);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(shown.WaitOne(30000), "the main window did not show");
+        }
+
+        public static void WaitFor(Func<bool> condition, int milliseconds = 20000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < milliseconds, "timed out");
+                Thread.Sleep(100);
+            }
+        }
+
+        public T Get<T>(Func<T> read)
+        {
+            return (T)Form.Invoke(read);
+        }
+
+        public void Do(System.Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        /// <summary>Runs an action on the UI thread without waiting, for one that opens a box.</summary>
+        public void Post(System.Action action)
+        {
+            Form.BeginInvoke(action);
+        }
+
+        public T Control<T>(string name)
+        {
+            return (T)Field(name);
+        }
+
+        public object Field(string name)
+        {
+            return typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public string Text(string name)
+        {
+            return Get(() => Control<Control>(name).Text);
+        }
+
+        public void Click(string name)
+        {
+            Post(() => Control<Button>(name).PerformClick());
+        }
+
+        public string[] Tabs()
+        {
+            return Get(() => Control<TabControl>("tabControl2").TabPages.Cast<TabPage>().Select(p => p.Name).ToArray());
+        }
+
+        /// <summary>Waits for a message box, answers it and gives its text.</summary>
+        public string Box(DialogResult answer = DialogResult.OK)
+        {
+            Form box = null;
+            WaitFor(() => (box = Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null);
+            return Get(() =>
+            {
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                box.DialogResult = answer;
+                return text;
+            });
+        }
+
+        public bool BoxShown()
+        {
+            return Get(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"));
+        }
+
+        /// <summary>Types a meter address into the TCP control, connects and waits for the meter's type.</summary>
+        public void ConnectTcp(StandIn meter)
+        {
+            Do(() =>
+            {
+                Control<RadioButton>("radioButton_tcp").Checked = true;
+                Controls.MTCPConfigControl tcp = Control<Controls.MTCPConfigControl>("mtcpConfigControl1");
+                tcp.UserIP = "127.0.0.1";
+                tcp.Port = meter.Port.ToString();
+            });
+            Click("buttonConnect");
+            WaitFor(() => Get(() => Control<Controls.MTCPConfigControl>("mtcpConfigControl1").MeterType) != "");
+        }
+
+        public void Dispose()
+        {
+            Do(() =>
+            {
+                Button disconnect = Control<Button>("buttonDisconnect");
+                if (disconnect.Visible && disconnect.Enabled)
+                {
+                    disconnect.PerformClick();
+                }
+                Form.Hide();
+            });
+        }
+    }
+}

@@ -20,7 +20,7 @@ namespace PowerMeterUtility.Tests
     public sealed class StandIn : IDisposable
     {
         public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
-        private static int nextPort = 15020;
+        private static int nextPort = 20000 + Process.GetCurrentProcess().Id % 2000 * 10;
         private readonly Process process;
         private IModbusMaster master;
         public readonly int Port = Interlocked.Increment(ref nextPort);

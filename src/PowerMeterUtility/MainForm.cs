@@ -87,7 +87,8 @@ namespace PowerMeterUtility
 				"kWh_a", "kWh_b", "kWh_c", "kWh_tot", "Bi_Positive_kWh", "Bi_Negitive_kWh", "Bi_Net_kWh", "Bi_Total_kWh",
 				"kVARh_a", "kVARh_b", "kVARh_c", "kVARh_tot", "kVAh_a", "kVAh_b", "kVAh_c", "kVAh_tot",
 				"Freq_a", "Freq_b", "Freq_c", "Freq_max" };
-			Debuglog = new StreamWriter(Path.Combine(PluginCore.Helpers.PathHelper.AppDir, "Debug.log"), true);
+			// Shared, so a second running copy of the program can open the same log.
+			Debuglog = new StreamWriter(new FileStream(Path.Combine(PluginCore.Helpers.PathHelper.AppDir, "Debug.log"), FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
 			Debuglog.AutoFlush = true;
 		}
 

@@ -1,4 +1,8 @@
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
+using PluginCore.Localization;
+using PowerMeterUtility.Controls;
 using Xunit;
 
 namespace PowerMeterUtility.Tests
@@ -12,7 +16,7 @@ namespace PowerMeterUtility.Tests
             using (Ui ui = new Ui())
             {
                 ui.ConnectTcp(meter);
-                Controls.MTCPConfigControl tcp = ui.Control<Controls.MTCPConfigControl>("mtcpConfigControl1");
+                MTCPConfigControl tcp = ui.Control<MTCPConfigControl>("mtcpConfigControl1");
                 Assert.Equal("PM-3133", ui.Get(() => tcp.MeterType));
                 Assert.Equal("2.01", ui.Get(() => tcp.FirmwareVer));
                 Ui.WaitFor(() => ui.Text("TB_V_a").StartsWith("230"));
@@ -20,6 +24,46 @@ namespace PowerMeterUtility.Tests
                 Assert.Contains("ms", ui.Text("labelRtuReadTime"));
 
                 ui.Do(() => ui.Control<Button>("buttonDisconnect").PerformClick());
+                Assert.Equal(new[] { "tabPageRealtimeMeasure" }, ui.Tabs());
+                Assert.True(ui.Get(() => ui.Control<Button>("buttonConnect").Visible));
+            }
+        }
+
+        [Fact]
+        public void RtuConnectOverTheSerialLineIdentifiesTheMeter()
+        {
+            Process.Start("sh", Path.Combine(StandIn.Root, "stubs", "serial-line", "start.sh")).WaitForExit();
+            using (StandIn meter = new StandIn("pm3133.map", "--no-udp --rtu /tmp/meter-pty"))
+            using (Ui ui = new Ui())
+            {
+                RTUConfigControl rtu = ui.Control<RTUConfigControl>("rtuConfigControl1");
+                ui.Do(() => rtu.ComPortNum = "/dev/ttyUSB7");
+                ui.Click("buttonConnect");
+                Ui.WaitFor(() => ui.Get(() => rtu.MeterType) == "PM-3133");
+                Assert.Equal("2.01", ui.Get(() => rtu.FirmwareVer));
+                Ui.WaitFor(() => ui.Text("TB_V_b").StartsWith("231"));
+            }
+        }
+
+        [Fact]
+        public void ConnectFailuresShowTheirBoxAndLeaveTheProgramUsable()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Do(() => ui.Control<RTUConfigControl>("rtuConfigControl1").ComPortNum = "/dev/ttyNoSuchPort");
+                ui.Click("buttonConnect");
+                Assert.StartsWith(string.Format(TextHelper.GetString("Label.InitialComError"), "/dev/ttyNoSuchPort"), ui.Box());
+
+                ui.Do(() =>
+                {
+                    ui.Control<RadioButton>("radioButton_tcp").Checked = true;
+                    ui.Control<MTCPConfigControl>("mtcpConfigControl1").UserIP = "127.0.0.1";
+                    ui.Control<MTCPConfigControl>("mtcpConfigControl1").Port = "1";
+                });
+                ui.Click("buttonConnect");
+                Assert.StartsWith(string.Format(TextHelper.GetString("Label.InitialTcpError"), "127.0.0.1"), ui.Box());
+                Ui.WaitFor(() => !ui.BoxShown());
+                Assert.True(ui.Get(() => ui.Control<Button>("buttonConnect").Visible && ui.Control<Button>("buttonConnect").Enabled));
                 Assert.Equal(new[] { "tabPageRealtimeMeasure" }, ui.Tabs());
             }
         }

@@ -151,7 +151,7 @@ namespace PowerMeterUtility
 				comSetting.timeout = rtuConfigControl1.Timeout;
 				mArgs.comNo = comSetting.comNo;
 				mArgs.modbusID = (byte)rtuConfigControl1.ID;
-				devNode = new DevNode(comSetting.comNo ?? string.Empty, string.Empty);
+				devNode = new DevNode(comSetting.comNo, string.Empty);
 				devNode.ComNo = comSetting.comNo;
 				devNode.StopBit = comSetting.stopBit;
 				devNode.Parity = comSetting.parity;

@@ -1,46 +1,17 @@
-// MTCPConfigControl: the Modbus TCP panel of the "Connection Setting" tab. It holds the link
-// settings (meter address, port number, slave id, timeout), the meter's own settings (PT, CT,
-// wiring mode, display voltage) and the connected meter's read-only information.
-using System;
-using System.Drawing;
+// MTCPConfigControl: the Modbus TCP panel of the "Connection Setting" tab.
 using System.Windows.Forms;
 
 namespace PowerMeterUtility.Controls
 {
-    public class MTCPConfigControl : UserControl
+    public class MTCPConfigControl : MeterConfigControl
     {
-        private static readonly string[] WiringModes = { "1P2W-1CT", "1P3W-2CT", "3P3W-2CT", "3P3W-3CT", "3P4W-3CT" };
-
         private readonly TextBox textUserIP = new TextBox();
         private readonly TextBox textPort = new TextBox { Text = "502" };
-        private readonly NumericUpDown numID = new NumericUpDown { Minimum = 1, Maximum = 247, Value = 1 };
-        private readonly NumericUpDown numTimeout = new NumericUpDown { Maximum = 60000, Increment = 100, Value = 1500 };
         private readonly TextBox textMbIP = new TextBox { ReadOnly = true, TabStop = false };
         private readonly TextBox textAlias = new TextBox { ReadOnly = true, TabStop = false };
-        private readonly NumericUpDown numPT = new NumericUpDown { Maximum = 65535, Value = 1 };
-        private readonly NumericUpDown numCT = new NumericUpDown { Maximum = 65535, Value = 1 };
-        private readonly ComboBox comboWiringMode = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly NumericUpDown numDisplayVoltage = new NumericUpDown { Maximum = 65535 };
-        private readonly TextBox textMeterType = new TextBox { ReadOnly = true, TabStop = false };
-        private readonly TextBox textFirmwareVer = new TextBox { ReadOnly = true, TabStop = false };
-        private readonly TextBox textWiringType = new TextBox { ReadOnly = true, TabStop = false };
-        private readonly TextBox textPhaseSequence = new TextBox { ReadOnly = true, TabStop = false };
-        private readonly Label labelDisplayVoltage;
-        private readonly Label labelPhaseSequence;
 
-        private bool enableDisplayVoltage = true;
-        private bool enableDisplayPhaseSequence = true;
-        private bool enablePMInfo = true;
-        private bool connectedStatus;
-
-        public MTCPConfigControl()
+        public MTCPConfigControl() : base(1500)
         {
-            AutoScaleMode = AutoScaleMode.None;
-            Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            Size = new Size(846, 174);
-
-            comboWiringMode.Items.AddRange(WiringModes);
-
             // Column 0: the link; column 1: the meter's settings; column 2: what the meter reports.
             AddField("IP Address:", textUserIP, 0, 0);
             AddField("Port:", textPort, 0, 1);
@@ -48,14 +19,7 @@ namespace PowerMeterUtility.Controls
             AddField("Timeout (ms):", numTimeout, 0, 3);
             AddField("Meter IP:", textMbIP, 0, 4);
             AddField("Alias:", textAlias, 0, 5);
-            AddField("PT Ratio:", numPT, 1, 0);
-            AddField("CT Ratio:", numCT, 1, 1);
-            AddField("Wiring Mode:", comboWiringMode, 1, 2);
-            labelDisplayVoltage = AddField("Display Voltage:", numDisplayVoltage, 1, 3);
-            AddField("Meter Type:", textMeterType, 2, 0);
-            AddField("Firmware:", textFirmwareVer, 2, 1);
-            AddField("Wiring Type:", textWiringType, 2, 2);
-            labelPhaseSequence = AddField("Phase Sequence:", textPhaseSequence, 2, 3);
+            AddMeterFields();
         }
 
         // The meter's address as typed; "" when the box is empty (the designer's "..." means empty).
@@ -75,18 +39,6 @@ namespace PowerMeterUtility.Controls
             set { textPort.Text = value; }
         }
 
-        public int ID
-        {
-            get { return (int)numID.Value; }
-            set { numID.Value = value; }
-        }
-
-        public int Timeout
-        {
-            get { return (int)numTimeout.Value; }
-            set { numTimeout.Value = value; }
-        }
-
         // The connected meter's address and alias.
         public string MbIP
         {
@@ -100,126 +52,10 @@ namespace PowerMeterUtility.Controls
             set { textAlias.Text = value; }
         }
 
-        public int PTRatio
+        protected override void LockLinkFields(bool locked)
         {
-            get { return (int)numPT.Value; }
-            set { numPT.Value = value; }
-        }
-
-        public int CTRatio
-        {
-            get { return (int)numCT.Value; }
-            set { numCT.Value = value; }
-        }
-
-        // One of WiringModes; any other value (e.g. "" or "Other(7)") is shown as an extra entry.
-        public string WiringMode
-        {
-            get { return comboWiringMode.SelectedItem as string ?? ""; }
-            set
-            {
-                string mode = value ?? "";
-                if (comboWiringMode.Items.Count > WiringModes.Length)
-                {
-                    comboWiringMode.Items.RemoveAt(WiringModes.Length);
-                }
-                if (Array.IndexOf(WiringModes, mode) < 0)
-                {
-                    comboWiringMode.Items.Add(mode);
-                }
-                comboWiringMode.SelectedItem = mode;
-            }
-        }
-
-        public int DisplayVoltage
-        {
-            get { return (int)numDisplayVoltage.Value; }
-            set { numDisplayVoltage.Value = value; }
-        }
-
-        public string MeterType
-        {
-            get { return textMeterType.Text; }
-            set { textMeterType.Text = value; }
-        }
-
-        public string FirmwareVer
-        {
-            get { return textFirmwareVer.Text; }
-            set { textFirmwareVer.Text = value; }
-        }
-
-        public string WiringType
-        {
-            get { return textWiringType.Text; }
-            set { textWiringType.Text = value; }
-        }
-
-        public string PhaseSequence
-        {
-            get { return textPhaseSequence.Text; }
-            set { textPhaseSequence.Text = value; }
-        }
-
-        public bool EnableDisplayVoltage
-        {
-            get { return enableDisplayVoltage; }
-            set
-            {
-                enableDisplayVoltage = value;
-                labelDisplayVoltage.Visible = value;
-                numDisplayVoltage.Visible = value;
-            }
-        }
-
-        public bool EnableDisplayPhaseSequence
-        {
-            get { return enableDisplayPhaseSequence; }
-            set
-            {
-                enableDisplayPhaseSequence = value;
-                labelPhaseSequence.Visible = value;
-                textPhaseSequence.Visible = value;
-            }
-        }
-
-        // The meter's own settings are editable only while this is true.
-        public bool EnablePMInfo
-        {
-            get { return enablePMInfo; }
-            set
-            {
-                enablePMInfo = value;
-                numPT.Enabled = value;
-                numCT.Enabled = value;
-                comboWiringMode.Enabled = value;
-                numDisplayVoltage.Enabled = value;
-            }
-        }
-
-        // While connected the link fields are locked.
-        public bool ConnectedStatus
-        {
-            get { return connectedStatus; }
-            set
-            {
-                connectedStatus = value;
-                textUserIP.Enabled = !value;
-                textPort.Enabled = !value;
-                numID.Enabled = !value;
-            }
-        }
-
-        private Label AddField(string text, Control field, int column, int row)
-        {
-            int x = 8 + column * 244;
-            int y = 6 + row * 28;
-            Label label = new Label { Text = text, Location = new Point(x, y + 3), Size = new Size(108, 18) };
-            field.Location = new Point(x + 110, y);
-            field.Width = 116;
-            Controls.Add(label);
-            Controls.Add(field);
-            return label;
+            textUserIP.Enabled = !locked;
+            textPort.Enabled = !locked;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -20,10 +21,11 @@ namespace PowerMeterUtility.Tests
     public sealed class StandIn : IDisposable
     {
         public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
-        private static int nextPort = 20000 + Process.GetCurrentProcess().Id % 2000 * 10;
         private readonly Process process;
         private IModbusMaster master;
-        public readonly int Port = Interlocked.Increment(ref nextPort);
+        // A port the system has just found free, at 40000 or above: the fixed ports of the former
+        // scheme (20000-39999) met those of test runs in other worktrees.
+        public readonly int Port = FreePort();
 
         public StandIn(string map, string options = "--no-udp")
         {
@@ -38,6 +40,7 @@ namespace PowerMeterUtility.Tests
             process.BeginOutputReadLine();
             Ui.WaitFor(() =>
             {
+                Assert.False(process.HasExited, "the stand-in exited");
                 try
                 {
                     master = ModbusIpMaster.CreateIp(new TcpClient("127.0.0.1", Port));
@@ -58,6 +61,14 @@ namespace PowerMeterUtility.Tests
             }
         }
 
+        public void Write(ushort address, params ushort[] values)
+        {
+            lock (this)
+            {
+                master.WriteMultipleRegisters(1, address, values);
+            }
+        }
+
         public bool[] Coils(ushort address, ushort count = 1)
         {
             lock (this)
@@ -71,6 +82,21 @@ namespace PowerMeterUtility.Tests
             master.Dispose();
             process.Kill();
             process.WaitForExit();
+        }
+
+        private static int FreePort()
+        {
+            while (true)
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+                if (port >= 40000)
+                {
+                    return port;
+                }
+            }
         }
 
         private static string FindRoot(string dir)
@@ -162,7 +188,7 @@ namespace PowerMeterUtility.Tests
         public string Box(DialogResult answer = DialogResult.OK)
         {
             Form box = null;
-            WaitFor(() => (box = Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null);
+            WaitFor(() => (box = Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None))) != null);
             return Get(() =>
             {
                 string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);

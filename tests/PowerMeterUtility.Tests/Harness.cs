@@ -66,6 +66,14 @@ namespace PowerMeterUtility.Tests
             }
         }
 
+        public void SetHolding(ushort address, ushort value)
+        {
+            lock (this)
+            {
+                master.WriteSingleRegister(1, address, value);
+            }
+        }
+
         public void Dispose()
         {
             master.Dispose();
@@ -84,7 +92,7 @@ namespace PowerMeterUtility.Tests
     }
 
     /// <summary>
-    /// The program's main window on a UI thread of its own, as Program.Main starts it. The
+    /// The program's main window on the tests' UI thread, shown as Program.Main shows it. The
     /// window is left open at the end (only disconnected): the UDP searcher keeps the first
     /// window's log for the whole process.
     /// </summary>
@@ -92,19 +100,43 @@ namespace PowerMeterUtility.Tests
     {
         public MainForm Form;
 
+        // One UI thread for every window of the process: Mono's X11 driver lets a second thread's
+        // message loop take the events that the first one waits for, and the window hangs.
+        private static Control uiThread;
+
         public Ui(bool expertMode = false)
         {
             ManualResetEvent shown = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            UiThread().Invoke((System.Action)(() =>
             {
                 Form = new MainForm(expertMode);
                 Form.Shown += (sender, e) => shown.Set();
-                Application.Run(Form);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
+                Form.Show();
+            }));
             Assert.True(shown.WaitOne(30000), "the main window did not show");
+        }
+
+        private static Control UiThread()
+        {
+            lock (typeof(Ui))
+            {
+                if (uiThread == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread thread = new Thread(() =>
+                    {
+                        uiThread = new Control();
+                        uiThread.Handle.ToString();
+                        ready.Set();
+                        Application.Run();
+                    });
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.IsBackground = true;
+                    thread.Start();
+                    ready.WaitOne();
+                }
+                return uiThread;
+            }
         }
 
         public static void WaitFor(Func<bool> condition, int milliseconds = 20000)

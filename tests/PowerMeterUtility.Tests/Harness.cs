@@ -77,14 +77,6 @@ namespace PowerMeterUtility.Tests
             }
         }
 
-        public void SetHolding(ushort address, ushort value)
-        {
-            lock (this)
-            {
-                master.WriteSingleRegister(1, address, value);
-            }
-        }
-
         public void Dispose()
         {
             master.Dispose();

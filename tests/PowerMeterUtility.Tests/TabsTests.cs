@@ -57,7 +57,7 @@ namespace PowerMeterUtility.Tests
                     ui.Get(() => new[] { "VA", "VB", "VC", "IA", "IB", "IC" }.Select(s => chart.Series[s].Points[1].XValue).ToArray()));
                 Assert.Equal(50, ui.Get(() => chart.Series["IC"].Points[1].YValues[0]));
 
-                meter.SetHolding(4114, 7);
+                meter.Write(4114, 7);
                 Pick(ui, "comboBoxSelect", 3);
                 ui.Click("buttonSelectModify");
                 Ui.WaitFor(() => ui.Get(() => ui.Control<ComboBox>("comboBoxSelect2").SelectedIndex) == 3);

@@ -183,6 +183,12 @@ namespace PowerMeterUtility.Tests
             Form.BeginInvoke(action);
         }
 
+        /// <summary>Hands a window message to a control's WndProc, as the system does; on the UI thread.</summary>
+        public static void Send(Control control, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { Message.Create(control.Handle, msg, wParam, lParam) });
+        }
+
         public T Control<T>(string name)
         {
             return (T)Field(name);

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PluginCore.Localization;
 using PowerMeterUtility.Controls;
@@ -43,7 +45,16 @@ namespace PowerMeterUtility.Tests
         {
             Connected("pm3133.map", (meter, ui, tcp) =>
             {
-                ui.Do(() => { tcp.PTRatio = 200; tcp.CTRatio = 5; tcp.DisplayVoltage = 3; });
+                ui.Do(() => { tcp.PTRatio = 200; tcp.CTRatio = 5; });
+                // One key typed over the selected display voltage: WM_CHAR, as the system hands it to the box's text field.
+                NumericUpDown voltage = (NumericUpDown)typeof(MeterConfigControl).GetField("numDisplayVoltage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tcp);
+                ui.Do(() =>
+                {
+                    TextBox text = voltage.Controls.OfType<TextBox>().Single();
+                    text.SelectAll();
+                    Ui.Send(text, 0x0102, (IntPtr)'3', IntPtr.Zero);
+                });
+                Assert.Equal("3", ui.Get(() => voltage.Text));
                 ConfirmAndReconnect(ui, "buttonModify", "Label.ModifyMsg");
                 Assert.Equal(new ushort[] { 200, 5 }, meter.Holding(4099, 2));
                 Assert.Equal(3, meter.Holding(4114)[0]);

@@ -9,12 +9,12 @@ namespace PowerMeterUtility.Controls
     {
         private static readonly string[] WiringModes = { "1P2W-1CT", "1P3W-2CT", "3P3W-2CT", "3P3W-3CT", "3P4W-3CT" };
 
-        protected readonly NumericUpDown numID = new NumericUpDown { Minimum = 1, Maximum = 247, Value = 1 };
-        protected readonly NumericUpDown numTimeout = new NumericUpDown { Maximum = 60000, Increment = 100 };
-        private readonly NumericUpDown numPT = new NumericUpDown { Maximum = 65535, Value = 1 };
-        private readonly NumericUpDown numCT = new NumericUpDown { Maximum = 65535, Value = 1 };
+        protected readonly TypedNumericUpDown numID = new TypedNumericUpDown { Minimum = 1, Maximum = 247, Value = 1 };
+        protected readonly TypedNumericUpDown numTimeout = new TypedNumericUpDown { Maximum = 60000, Increment = 100 };
+        private readonly TypedNumericUpDown numPT = new TypedNumericUpDown { Maximum = 65535, Value = 1 };
+        private readonly TypedNumericUpDown numCT = new TypedNumericUpDown { Maximum = 65535, Value = 1 };
         private readonly ComboBox comboWiringMode = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly NumericUpDown numDisplayVoltage = new NumericUpDown { Maximum = 65535 };
+        private readonly TypedNumericUpDown numDisplayVoltage = new TypedNumericUpDown { Maximum = 65535 };
         private readonly TextBox textMeterType = new TextBox { ReadOnly = true, TabStop = false };
         private readonly TextBox textFirmwareVer = new TextBox { ReadOnly = true, TabStop = false };
         private readonly TextBox textWiringType = new TextBox { ReadOnly = true, TabStop = false };
@@ -27,6 +27,17 @@ namespace PowerMeterUtility.Controls
         private bool enableDisplayPhaseSequence = true;
         private bool enablePMInfo = true;
         private bool connectedStatus;
+
+        // A NumericUpDown whose Value takes the typed text first: Mono's does not count a single keystroke
+        // after its text was set as an edit, and would keep the old number.
+        protected sealed class TypedNumericUpDown : NumericUpDown
+        {
+            public new decimal Value
+            {
+                get { ValidateEditText(); return base.Value; }
+                set { base.Value = value; }
+            }
+        }
 
         protected MeterConfigControl(int defaultTimeout)
         {

@@ -163,14 +163,18 @@ namespace PowerMeterUtility
 				if (tcpSetting.devIP.Length == 0)
 				{
 					// No address typed: the user picks a meter from the UDP search.
-					new UdpSearchDialog().ShowDialog(this);
+					using (UdpSearchDialog search = new UdpSearchDialog())
+					{
+						search.ShowDialog(this);
+					}
 					if (string.IsNullOrEmpty(tcpSetting.devIP))
 					{
 						IsDisconnect = true;
 						return;
 					}
 				}
-				tcpSetting.portNo = int.Parse(mtcpConfigControl1.Port);
+				// A port that is not a number fails in ConnectTCP like one out of range.
+				tcpSetting.portNo = int.TryParse(mtcpConfigControl1.Port, out int port) ? port : -1;
 				tcpSetting.timeout = mtcpConfigControl1.Timeout;
 				mArgs.comNo = tcpSetting.devIP;
 				mArgs.modbusID = (byte)mtcpConfigControl1.ID;

@@ -62,6 +62,11 @@ namespace PowerMeterUtility.Tests
                 });
                 ui.Click("buttonConnect");
                 Assert.StartsWith(string.Format(TextHelper.GetString("Label.InitialTcpError"), "127.0.0.1"), ui.Box());
+
+                // An empty port fails the same way instead of ending the program.
+                ui.Do(() => ui.Control<MTCPConfigControl>("mtcpConfigControl1").Port = "");
+                ui.Click("buttonConnect");
+                Assert.StartsWith(string.Format(TextHelper.GetString("Label.InitialTcpError"), "127.0.0.1"), ui.Box());
                 Ui.WaitFor(() => !ui.BoxShown());
                 Assert.True(ui.Get(() => ui.Control<Button>("buttonConnect").Visible && ui.Control<Button>("buttonConnect").Enabled));
                 Assert.Equal(new[] { "tabPageRealtimeMeasure" }, ui.Tabs());

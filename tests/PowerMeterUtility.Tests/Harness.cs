@@ -80,8 +80,11 @@ namespace PowerMeterUtility.Tests
         public void Dispose()
         {
             master.Dispose();
-            process.Kill();
-            process.WaitForExit();
+            if (!process.HasExited)
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
         }
 
         private static int FreePort()

@@ -37,6 +37,21 @@ namespace PowerMeterUtility.Tests
             return ui.Get(() => Part<ListView>(search, "listView_udp").Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
         }
 
+        /// <summary>Opens the configuration of the first module found and sends a new alias.</summary>
+        private static Form Configure(Ui ui, Form search, string alias)
+        {
+            ui.Do(() => Part<ListView>(search, "listView_udp").Items[0].Selected = true);
+            ui.Post(() => Part<Button>(search, "btn_configuration").PerformClick());
+            Form config = null;
+            Ui.WaitFor(() => (config = ui.Get(() => Application.OpenForms.OfType<ConfigServerDialog>().FirstOrDefault())) != null);
+            ui.Post(() =>
+            {
+                Part<TextBox>(config, "textBox_alias").Text = alias;
+                Part<Button>(config, "btn_OK").PerformClick();
+            });
+            return config;
+        }
+
         [Fact]
         public void SearchListsTheMeterAndOkConnectsToIt()
         {
@@ -59,19 +74,18 @@ namespace PowerMeterUtility.Tests
             using (Ui ui = new Ui())
             {
                 Form search = OpenSearch(ui, meter);
-                ui.Do(() => Part<ListView>(search, "listView_udp").Items[0].Selected = true);
-                ui.Post(() => Part<Button>(search, "btn_configuration").PerformClick());
-                Form config = null;
-                Ui.WaitFor(() => (config = ui.Get(() => Application.OpenForms.OfType<ConfigServerDialog>().FirstOrDefault())) != null);
-                ui.Post(() =>
-                {
-                    Part<TextBox>(config, "textBox_alias").Text = "Renamed";
-                    Part<Button>(config, "btn_OK").PerformClick();
-                });
+                Form config = Configure(ui, search, "Renamed");
                 string answer = ui.Box();
                 Assert.True(answer.StartsWith("OK"), answer);
                 Ui.WaitFor(() => ui.Get(() => Part<ListView>(search, "listView_udp").Items.Count > 0 && Part<Button>(search, "btn_Search").Enabled));
                 Assert.Equal("Renamed", Row(ui, search)[1]);
+
+                // The meter gone, the earlier OK is not taken for its reply.
+                meter.Dispose();
+                config = Configure(ui, search, "Again");
+                Assert.StartsWith("No reply from the module.", ui.Box());
+                ui.Post(() => config.Close());
+                Ui.WaitFor(() => ui.Get(() => !config.Visible));
 
                 ui.Post(() => Part<Button>(search, "btn_Cancel").PerformClick());
                 Ui.WaitFor(() => ui.Get(() => !search.Visible));

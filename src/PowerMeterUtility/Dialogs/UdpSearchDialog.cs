@@ -365,6 +365,7 @@ namespace PowerMeterUtility.Dialogs
                 ConfigServerDialog configDlg = new ConfigServerDialog();
                 configDlg.SetProject(idx);
                 configDlg.ShowDialog();
+                configDlg.Dispose();
                 if (configDlg.PropertiesChanged)
                 {
                     Proc_SearchDevice();

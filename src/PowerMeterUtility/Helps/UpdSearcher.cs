@@ -509,6 +509,7 @@ namespace PowerMeterUtility.Helps
                 {
                     // Return value is ignored; a failed send surfaces as -2 because no response is
                     // recorded.
+                    SettingRespStr = string.Empty;
                     USearch_BroadcastStart(SearchAddress, 57188, sbCmdHead.ToString(), 1);
 
 

@@ -1,4 +1,7 @@
+using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using PowerMeterUtility.Actions;
 using PowerMeterUtility.Dialogs;
 using System.IO.Ports;
 using PowerMeterUtility.Utility;
@@ -29,6 +32,21 @@ namespace PowerMeterUtility
             public uint dbcv_devicetype;
             public uint dbcv_reserved;
             public char dbcp_name;
+        }
+
+        /// <summary>
+        /// A port arrival (WM_DEVICECHANGE, DBT_DEVICEARRIVAL, DBT_DEVTYP_PORT) named like the
+        /// connected RTU port, as when its USB-serial adapter is plugged back, reopens that port.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0219 && (int)m.WParam == 0x8000 && !IsDisconnect && CommInterface == CommInterfaceType.Modbus_RTU
+                && Marshal.PtrToStructure<DEV_BROADCAST_PORT>(m.LParam).dbcv_devicetype == 3
+                && Marshal.PtrToStringUni(m.LParam + (int)Marshal.OffsetOf<DEV_BROADCAST_PORT>("dbcp_name")) == comSetting.comNo)
+            {
+                pmmsClient.Re_Initial_COM_RTU_byTimer(comSetting);
+            }
+            base.WndProc(ref m);
         }
     }
 }

@@ -1,5 +1,8 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using PluginCore.Localization;
 using PowerMeterUtility.Controls;
@@ -42,6 +45,39 @@ namespace PowerMeterUtility.Tests
                 Ui.WaitFor(() => ui.Get(() => rtu.MeterType) == "PM-3133");
                 Assert.Equal("2.01", ui.Get(() => rtu.FirmwareVer));
                 Ui.WaitFor(() => ui.Text("TB_V_b").StartsWith("231"));
+            }
+        }
+
+        [Fact]
+        public void PortArrivalReopensTheRtuPortAfterTheLineRestarts()
+        {
+            string line = Path.Combine(StandIn.Root, "stubs", "serial-line", "start.sh");
+            Process.Start("sh", line).WaitForExit();
+            using (StandIn meter = new StandIn("pm3133.map", "--no-udp --rtu /tmp/meter-pty"))
+            using (Ui ui = new Ui())
+            {
+                ui.Do(() => ui.Control<RTUConfigControl>("rtuConfigControl1").ComPortNum = "/dev/ttyUSB7");
+                ui.Click("buttonConnect");
+                Ui.WaitFor(() => ui.Text("TB_V_b").StartsWith("231"));
+
+                // The adapter pulled and put back: the line is new, and the old port fails its reads.
+                Process.Start("sh", line + " stop").WaitForExit();
+                Process.Start("sh", line).WaitForExit();
+                Ui.WaitFor(() => ui.Text("labelConnStatusStr") == TextHelper.GetString("Label.Disconnected"));
+                ui.Do(() => ui.Control<TextBox>("TB_V_b").Text = "");
+
+                // The system's port arrival: a DEV_BROADCAST_PORT of type port, the name after its header.
+                byte[] name = Encoding.Unicode.GetBytes("/dev/ttyUSB7\0");
+                IntPtr broadcast = Marshal.AllocHGlobal(12 + name.Length);
+                Marshal.WriteInt32(broadcast, 0, 12 + name.Length);
+                Marshal.WriteInt32(broadcast, 4, 3);
+                Marshal.WriteInt32(broadcast, 8, 0);
+                Marshal.Copy(name, 0, broadcast + 12, name.Length);
+                ui.Do(() => Ui.Send(ui.Form, 0x0219, (IntPtr)0x8000, broadcast));
+                Marshal.FreeHGlobal(broadcast);
+
+                Ui.WaitFor(() => ui.Text("TB_V_b").StartsWith("231"));
+                Ui.WaitFor(() => ui.Text("labelConnStatusStr") == TextHelper.GetString("Label.Connected"));
             }
         }
 

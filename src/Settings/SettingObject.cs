@@ -162,7 +162,7 @@ namespace Settings
 
         private byte meterId = 0x01;
         [DisplayName("Meter ID")]
-        [DefaultValue("1")]
+        [DefaultValue((byte)1)]
         [PluginCore.Localization.LocalizedDescription("LORBEREX.Label.MeterID")]
         public byte MeterID
         {
@@ -176,7 +176,7 @@ namespace Settings
         /// </summary>
         private byte meterId_tcp = 0x01;
         [DisplayName("Meter ID TCP")]
-        [DefaultValue("1")]        
+        [DefaultValue((byte)1)]        
         [PluginCore.Localization.LocalizedDescription("LORBEREX.Label.MeterIDTcp")]
         public byte MeterID_Tcp
         {
@@ -185,11 +185,11 @@ namespace Settings
         }
 
         /// <summary>
-        /// Stored as a raw byte, and starts at zero until it is assigned.
+        /// Stored as a raw byte, and starts at its default of one stop bit.
         /// </summary>
-        private byte stopbits = 0;
+        private byte stopbits = 1;
         [DisplayName("Stop Bits")]
-        [DefaultValue("1")]
+        [DefaultValue((byte)1)]
         [PluginCore.Localization.LocalizedDescription("LORBEREX.Label.StopBits")]
         public byte StopBits
         {
@@ -199,7 +199,7 @@ namespace Settings
 
         private byte parity = 0;
         [DisplayName("Parity")]
-        [DefaultValue("None")]
+        [DefaultValue((byte)0)]
         [PluginCore.Localization.LocalizedDescription("LORBEREX.Label.Parity")]
         public byte Parity
         {

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -56,7 +59,11 @@ namespace PowerMeterUtility.Tests
             using (StandIn meter = new StandIn("pm3133.map", "--no-udp --rtu /tmp/meter-pty"))
             using (Ui ui = new Ui())
             {
-                ui.Do(() => ui.Control<RTUConfigControl>("rtuConfigControl1").ComPortNum = "/dev/ttyUSB7");
+                ui.Do(() =>
+                {
+                    ui.Control<RTUConfigControl>("rtuConfigControl1").ComPortNum = "/dev/ttyUSB7";
+                    ui.Control<RTUConfigControl>("rtuConfigControl1").Parity = 1;
+                });
                 ui.Click("buttonConnect");
                 Ui.WaitFor(() => ui.Text("TB_V_b").StartsWith("231"));
 
@@ -78,6 +85,9 @@ namespace PowerMeterUtility.Tests
 
                 Ui.WaitFor(() => ui.Text("TB_V_b").StartsWith("231"));
                 Ui.WaitFor(() => ui.Text("labelConnStatusStr") == TextHelper.GetString("Label.Connected"));
+                // The reopened port keeps the odd parity the link was opened with.
+                object ports = typeof(PowerMeterUtility.Actions.PMMSClient).GetField("comMap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui.Field("pmmsClient"));
+                Assert.Equal(Parity.Odd, ((Dictionary<string, PowerMeterUtility.Action.DisposableSerialPort>)ports)["/dev/ttyUSB7"].Parity);
             }
         }
 

@@ -15,8 +15,8 @@ namespace PowerMeterUtility.Tests
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        /// <summary>Connect in TCP mode with no address typed, and wait for the search to list the stand-in.</summary>
-        private static Form OpenSearch(Ui ui, StandIn meter)
+        /// <summary>Connect in TCP mode with no address typed, and wait for the search to list the stand-in (and to end).</summary>
+        private static Form OpenSearch(Ui ui, StandIn meter, bool ended = true)
         {
             UdpSearcher.SearchAddress = "127.0.0.1";
             ui.Do(() =>
@@ -28,7 +28,7 @@ namespace PowerMeterUtility.Tests
             ui.Click("buttonConnect");
             Form search = null;
             Ui.WaitFor(() => (search = ui.Get(() => Application.OpenForms.OfType<UdpSearchDialog>().FirstOrDefault())) != null);
-            Ui.WaitFor(() => ui.Get(() => Part<ListView>(search, "listView_udp").Items.Count > 0 && Part<Button>(search, "btn_Search").Enabled));
+            Ui.WaitFor(() => ui.Get(() => Part<ListView>(search, "listView_udp").Items.Count > 0 && (Part<Button>(search, "btn_Search").Enabled || !ended)));
             return search;
         }
 
@@ -73,7 +73,8 @@ namespace PowerMeterUtility.Tests
             using (StandIn meter = new StandIn("pm3133.map", ""))
             using (Ui ui = new Ui())
             {
-                Form search = OpenSearch(ui, meter);
+                // Configured while the search still listens: the configuration waits for it, then takes its own reply.
+                Form search = OpenSearch(ui, meter, false);
                 Form config = Configure(ui, search, "Renamed");
                 string answer = ui.Box();
                 Assert.True(answer.StartsWith("OK"), answer);

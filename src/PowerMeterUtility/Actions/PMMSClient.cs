@@ -130,7 +130,7 @@ namespace PowerMeterUtility.Actions
                     DisposableSerialPort port = new DisposableSerialPort(sCOM);
                     port.BaudRate = comSet.baudRate;
                     port.DataBits = (int)comSet.dataBit;
-                    port.Parity = Parity.None;
+                    port.Parity = DefaultParity[(int)comSet.parity];
                     port.StopBits = (comSet.stopBit == 1 ? StopBits.One : StopBits.Two);
                     port.ReadTimeout = comSet.timeout;
                     port.WriteTimeout = comSet.timeout;
@@ -141,6 +141,7 @@ namespace PowerMeterUtility.Actions
                     }
 
                     comCollector.Add(port);
+                    comMap[comSet.comNo] = port;
                     IModbusSerialMaster modbus = ModbusSerialMaster.CreateRtu(port);
                     modbusCollector.Add(modbus);
                     modbusMap[comSet.comNo] = modbus;
@@ -508,8 +509,8 @@ namespace PowerMeterUtility.Actions
                 {
                     DisposableSerialPort newPort = new DisposableSerialPort(comPort);
                     newPort.BaudRate = oldPort.BaudRate;
-                    newPort.Parity = System.IO.Ports.Parity.None;
-                    newPort.DataBits = 8; // DataBit
+                    newPort.Parity = oldPort.Parity;
+                    newPort.DataBits = oldPort.DataBits; // DataBit
                     newPort.StopBits = oldPort.StopBits;
                     newPort.ReadTimeout = oldPort.ReadTimeout;
                     newPort.WriteTimeout = oldPort.WriteTimeout;
@@ -538,7 +539,7 @@ namespace PowerMeterUtility.Actions
                 DisposableSerialPort newPort = new DisposableSerialPort(comPort);
                 newPort.BaudRate = comSetting.baudRate;
                 newPort.DataBits = (int)comSetting.dataBit; // DataBit
-                newPort.Parity = System.IO.Ports.Parity.None;
+                newPort.Parity = DefaultParity[(int)comSetting.parity];
                 newPort.StopBits = (comSetting.stopBit == 1 ? StopBits.One : StopBits.Two);
                 newPort.ReadTimeout = comSetting.timeout;
                 newPort.WriteTimeout = comSetting.timeout;
@@ -591,12 +592,12 @@ namespace PowerMeterUtility.Actions
                     DisposableSerialPort oldPort = comMap[comPort];
                     lock (oldPort)
                     {
-                        // The replacement copies baud rate, stop bits and timeouts from the old
-                        // port, but always uses no parity and 8 data bits.
+                        // The replacement copies baud rate, parity, data bits, stop bits and
+                        // timeouts from the old port.
                         DisposableSerialPort newPort = new DisposableSerialPort(comPort);
                         newPort.BaudRate = oldPort.BaudRate;
-                        newPort.Parity = System.IO.Ports.Parity.None;
-                        newPort.DataBits = 8; // DataBit
+                        newPort.Parity = oldPort.Parity;
+                        newPort.DataBits = oldPort.DataBits; // DataBit
                         newPort.StopBits = oldPort.StopBits;
                         newPort.ReadTimeout = oldPort.ReadTimeout;
                         newPort.WriteTimeout = oldPort.WriteTimeout;
@@ -621,7 +622,7 @@ namespace PowerMeterUtility.Actions
                 {
                     DisposableSerialPort newPort = new DisposableSerialPort(comPort);
                     newPort.BaudRate = comSetting.baudRate;
-                    newPort.Parity = System.IO.Ports.Parity.None;
+                    newPort.Parity = DefaultParity[(int)comSetting.parity];
                     newPort.DataBits = 8; // DataBit
                     newPort.StopBits = (comSetting.stopBit == 1 ? StopBits.One : StopBits.Two);
                     newPort.ReadTimeout = comSetting.timeout;

@@ -43,6 +43,9 @@ namespace PowerMeterUtility.Dialogs
         /// </summary>
         private void InitializeCustomization()
         {
+            // The handle is made before the search thread starts, so the thread's InvokeRequired
+            // and Invoke reach the UI thread.
+            CreateHandle();
             autoSearchThread = new Thread(new ThreadStart(Proc_SearchDevice));
             Thread.Sleep(200);
             autoSearchThread.Start();

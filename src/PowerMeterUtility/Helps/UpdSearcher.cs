@@ -288,15 +288,13 @@ namespace PowerMeterUtility.Helps
             int iRetErrorCode = -1;
             try
             {
-                // Set before waiting so the running listener thread already filters by the new
-                // type.
-                UdpSendCmdType = iUdpCmdType;//記錄目前的設定
-
                 // Blocks the caller until any earlier listener thread has finished.
                 while (!isSearchStopped)
                 {
                     Thread.Sleep(10);
                 }
+                // Set after waiting, since an earlier listener thread resets the type when it ends.
+                UdpSendCmdType = iUdpCmdType;//記錄目前的設定
                 UdpModuleInfoList.Clear();
 
                 #region --clear UDP--
@@ -319,15 +317,20 @@ namespace PowerMeterUtility.Helps
                     // adapter.
                     foreach (string localIp in localIpArray)
                     {
+                        Socket socket = null;
                         try
                         {
                             IPEndPoint udpclientEP = new IPEndPoint(IPAddress.Parse(localIp), 0);
-                            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
                             socket.ReceiveTimeout = 100;
                             socket.Bind(udpclientEP);
-                            // Each loop replaces udpsender, so only the last sender is later
-                            // closed by BroadcastStop.
+                            // Each loop closes and replaces udpsender, so the last sender is left
+                            // for BroadcastStop to close.
+                            if (udpsender != null)
+                            {
+                                udpsender.Close();
+                            }
                             udpsender = new UdpClient();
                             udpsender.Client = socket;
                             udpsender.EnableBroadcast = true;
@@ -335,7 +338,10 @@ namespace PowerMeterUtility.Helps
                         }
                         catch (Exception ex)
                         {
-
+                            if (socket != null)
+                            {
+                                socket.Close();
+                            }
                         }
                         Debuglog.Write("USearch_BroadcastStart Send: IP[ " + localIp + " ] : " + sCommand);
                     }

@@ -722,8 +722,12 @@ namespace PowerMeterUtility
                                         rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
                                         reg_PTCT = reg_PTCT_value as ushort[];
 
-                                        tmp.PT = reg_PTCT[0];
-                                        tmp.CT = reg_PTCT[ChannelSelectIndex + 1];
+                                        // A failed read keeps the ratios the node had.
+                                        if (reg_PTCT != null)
+                                        {
+                                            tmp.PT = reg_PTCT[0];
+                                            tmp.CT = reg_PTCT[ChannelSelectIndex + 1];
+                                        }
                                     }
                                     else
                                     {
@@ -733,8 +737,11 @@ namespace PowerMeterUtility
                                         rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
                                         reg_PTCT = reg_PTCT_value as ushort[];
 
-                                        tmp.PT = reg_PTCT[0];
-                                        tmp.CT = reg_PTCT[1];
+                                        if (reg_PTCT != null)
+                                        {
+                                            tmp.PT = reg_PTCT[0];
+                                            tmp.CT = reg_PTCT[1];
+                                        }
                                     }
 
                                     if (isExpertMode)
@@ -1033,18 +1040,22 @@ namespace PowerMeterUtility
                     // the UI thread.
                     this.Invoke(new MethodInvoker(() =>
                     {
-                        tmp.PT = reg_PTCT[0];
-                        tmp.CT = reg_PTCT[1 + ChannelSelectIndex];
-                        //Set PT and CT
-                        if (this.CommInterface == CommInterfaceType.Modbus_TCP)
+                        // A failed read leaves the ratios shown as they were.
+                        if (reg_PTCT != null)
                         {
-                            mtcpConfigControl1.PTRatio = tmp.PT;
-                            mtcpConfigControl1.CTRatio = tmp.CT;
-                        }
-                        else
-                        {
-                            rtuConfigControl1.PTRatio = tmp.PT;
-                            rtuConfigControl1.CTRatio = tmp.CT;
+                            tmp.PT = reg_PTCT[0];
+                            tmp.CT = reg_PTCT[1 + ChannelSelectIndex];
+                            //Set PT and CT
+                            if (this.CommInterface == CommInterfaceType.Modbus_TCP)
+                            {
+                                mtcpConfigControl1.PTRatio = tmp.PT;
+                                mtcpConfigControl1.CTRatio = tmp.CT;
+                            }
+                            else
+                            {
+                                rtuConfigControl1.PTRatio = tmp.PT;
+                                rtuConfigControl1.CTRatio = tmp.CT;
+                            }
                         }
 
                         if (strMeterType == "PM-3033" || strMeterType == "PM-3033-Log" || strMeterType == "PM-3133" || strMeterType == "PM-3133-Log" || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A" || strMeterType == "PM-5133")
@@ -1096,6 +1107,8 @@ namespace PowerMeterUtility
                         this.Invoke(new MethodInvoker(() =>
                         {
                             //Set PT
+                            if (reg_PT == null)
+                                return;
                             if (this.CommInterface == CommInterfaceType.Modbus_TCP)
                                 mtcpConfigControl1.PTRatio = reg_PT[0];
                             else
@@ -1111,35 +1124,38 @@ namespace PowerMeterUtility
                         mArgs.length = 1;
                         pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
                         ushort[] reg_WM = reg_PTCT_value as ushort[];
-                        switch (reg_WM[0])
+                        if (reg_WM != null)
                         {
-                            case 1:
-                                updStrWiringMode = "1P2W-1CT";
-                                break;
-                            case 2:
-                                updStrWiringMode = "1P3W-2CT";
-                                break;
-                            case 3:
-                                updStrWiringMode = "3P3W-2CT";
-                                break;
-                            case 4:
-                                updStrWiringMode = "3P3W-3CT";
-                                break;
-                            case 5:
-                                updStrWiringMode = "3P4W-3CT";
-                                break;
-                            default:
-                                updStrWiringMode = "Other(" + reg_WM[0] + ")";
-                                break;
-                        }
+                            switch (reg_WM[0])
+                            {
+                                case 1:
+                                    updStrWiringMode = "1P2W-1CT";
+                                    break;
+                                case 2:
+                                    updStrWiringMode = "1P3W-2CT";
+                                    break;
+                                case 3:
+                                    updStrWiringMode = "3P3W-2CT";
+                                    break;
+                                case 4:
+                                    updStrWiringMode = "3P3W-3CT";
+                                    break;
+                                case 5:
+                                    updStrWiringMode = "3P4W-3CT";
+                                    break;
+                                default:
+                                    updStrWiringMode = "Other(" + reg_WM[0] + ")";
+                                    break;
+                            }
 
-                        this.Invoke(new MethodInvoker(() =>
-                        {
-                            if (this.CommInterface == CommInterfaceType.Modbus_TCP)
-                                mtcpConfigControl1.WiringMode = updStrWiringMode;
-                            else
-                                rtuConfigControl1.WiringMode = updStrWiringMode;
-                        }));
+                            this.Invoke(new MethodInvoker(() =>
+                            {
+                                if (this.CommInterface == CommInterfaceType.Modbus_TCP)
+                                    mtcpConfigControl1.WiringMode = updStrWiringMode;
+                                else
+                                    rtuConfigControl1.WiringMode = updStrWiringMode;
+                            }));
+                        }
                         //Read Display voltage
                         mArgs.funcNo = 3;
                         if (ChannelSelectIndex / 4 == 0)
@@ -1154,6 +1170,8 @@ namespace PowerMeterUtility
                         this.Invoke(new MethodInvoker(() =>
                         {
                             //Set DV
+                            if (reg_DV == null)
+                                return;
                             if (this.CommInterface == CommInterfaceType.Modbus_TCP)
                                 mtcpConfigControl1.DisplayVoltage = reg_DV[0];
                             else

@@ -828,15 +828,15 @@ namespace PowerMeterUtility
 			bool[] bData = new bool[1] { value };
 			mArgs_DO.comNo = mArgs.comNo;
 			mArgs_DO.modbusID = mArgs.modbusID;
-			// Function 0x0F writes the single coil at the given address. Any exception from the
-			// write is swallowed.
+			// Function 0x0F writes the single coil at the given address. A refused write is
+			// shown to the user.
 			mArgs_DO.funcNo = 0x0F;
 			mArgs_DO.startAddress = (ushort)address;
 			mArgs_DO.length = 1;
 
 			try
 			{
-				pmmsClient.RTU_Write(mArgs_DO, bData);
+				WriteSucceeded(pmmsClient.RTU_Write(mArgs_DO, bData));
 			}
 			catch
 			{
@@ -844,9 +844,21 @@ namespace PowerMeterUtility
 		}
 
 		/// <summary>
+		/// Tells the user when the meter did not take a write, and gives whether it did.
+		/// </summary>
+		private bool WriteSucceeded(int hr)
+		{
+			if (!HRESULTS.Succeeded(hr))
+			{
+				MessageBox.Show(this, PluginCore.Localization.TextHelper.GetString("Info.WriteFailed"), PluginCore.Localization.TextHelper.GetString("Title.ErrorDialog"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			return HRESULTS.Succeeded(hr);
+		}
+
+		/// <summary>
 		/// Writes one holding register with function 0x10, then disconnects. The 100 ms Sleep
-		/// blocks the calling thread before the optional reconnect. If the write throws, the
-		/// disconnect and reconnect are skipped and the exception is swallowed.
+		/// blocks the calling thread before the optional reconnect. If the meter refuses the
+		/// write, the user is told and the disconnect and reconnect are skipped.
 		/// </summary>
 		private void Write_SysParam(ushort address, ushort usData, bool reConnect)
 		{
@@ -858,7 +870,10 @@ namespace PowerMeterUtility
 
 			try
 			{
-				pmmsClient.RTU_Write(mArgs_sys, new ushort[] { usData });
+				if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs_sys, new ushort[] { usData })))
+				{
+					return;
+				}
 
 				// reconnect to make sure the settings take effect
 				buttonDisconnect.PerformClick();

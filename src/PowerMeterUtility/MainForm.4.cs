@@ -589,10 +589,14 @@ namespace PowerMeterUtility
                 pmmsClient.RTU_Read(mArgs, out obj);
 
                 // The six registers read from 4174 are taken as year, month, day, hour, minute and
-                // second. A null reply, or values outside the DateTime ranges, throws inside
-                // Invoke.
+                // second. A null reply, or values outside the DateTime ranges, leave First_Time at
+                // the current time.
                 Read_First_Time = obj as ushort[];
-                First_Time = new DateTime(Read_First_Time[0], Read_First_Time[1], Read_First_Time[2], Read_First_Time[3], Read_First_Time[4], Read_First_Time[5]);
+                try
+                {
+                    First_Time = new DateTime(Read_First_Time[0], Read_First_Time[1], Read_First_Time[2], Read_First_Time[3], Read_First_Time[4], Read_First_Time[5]);
+                }
+                catch { }
             }));
 
             dlExform = new DatalogExportDialog(this, mArgs);
@@ -633,12 +637,13 @@ namespace PowerMeterUtility
                 ushort[] SynNow_time = new ushort[6];
                 if (Sync_checkBox.Checked)
                 {
-                    SynNow_time[0] = (ushort)DateTime.Now.Year;
-                    SynNow_time[1] = (ushort)DateTime.Now.Month;
-                    SynNow_time[2] = (ushort)DateTime.Now.Day;
-                    SynNow_time[3] = (ushort)DateTime.Now.Hour;
-                    SynNow_time[4] = (ushort)DateTime.Now.Minute;
-                    SynNow_time[5] = (ushort)DateTime.Now.Second;
+                    DateTime now = DateTime.Now;
+                    SynNow_time[0] = (ushort)now.Year;
+                    SynNow_time[1] = (ushort)now.Month;
+                    SynNow_time[2] = (ushort)now.Day;
+                    SynNow_time[3] = (ushort)now.Hour;
+                    SynNow_time[4] = (ushort)now.Minute;
+                    SynNow_time[5] = (ushort)now.Second;
                 }
                 else
                 {
@@ -652,12 +657,12 @@ namespace PowerMeterUtility
                 mArgs.funcNo = 16;
                 mArgs.startAddress = 4144;
                 mArgs.length = (ushort)SynNow_time.Length;
-                // Each write swallows its own exception. Update_Result therefore turns false only
-                // for exceptions thrown outside these inner tries, such as a bad number in the
-                // sampling period boxes or a malformed list entry.
+                // Update_Result turns false for each write the meter refuses, and for exceptions
+                // thrown outside these inner tries, such as a bad number in the sampling period
+                // boxes or a malformed list entry.
                 try
                 {
-                    pmmsClient.RTU_Write(mArgs, SynNow_time);
+                    Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, SynNow_time));
                 }
                 catch { }
                 #endregion Set Synchronous Now Time
@@ -676,7 +681,7 @@ namespace PowerMeterUtility
                 mArgs.length = (ushort)Mode_Setup.Length;
                 try
                 {
-                    pmmsClient.RTU_Write(mArgs, Mode_Setup);
+                    Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, Mode_Setup));
                 }
                 catch { }
                 #endregion Setup Datalogger Mode
@@ -693,7 +698,7 @@ namespace PowerMeterUtility
 
                 try
                 {
-                    pmmsClient.RTU_Write(mArgs, Scan_Sec_Setup);
+                    Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, Scan_Sec_Setup));
                 }
                 catch { }
                 #endregion Setup Sampling period
@@ -712,7 +717,7 @@ namespace PowerMeterUtility
                 mArgs.length = (ushort)ID_Location_Clear.Length;
                 try
                 {
-                    pmmsClient.RTU_Write(mArgs, ID_Location_Clear);
+                    Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, ID_Location_Clear));
                 }
                 catch { }
 
@@ -739,7 +744,7 @@ namespace PowerMeterUtility
                 mArgs.length = (ushort)ID_Setup.Length;
                 try
                 {
-                    pmmsClient.RTU_Write(mArgs, ID_Setup);
+                    Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, ID_Setup));
                 }
                 catch { }
                 #endregion Setup modbus address list
@@ -757,7 +762,7 @@ namespace PowerMeterUtility
                     mArgs.length = (ushort)Cond_Setting.Length;
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, Cond_Setting);
+                        Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, Cond_Setting));
                     }
                     catch
                     {
@@ -772,7 +777,7 @@ namespace PowerMeterUtility
                     mArgs.length = (ushort)Cond_Setting.Length;
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, Cond_Setting);
+                        Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, Cond_Setting));
                     }
                     catch
                     {
@@ -795,7 +800,7 @@ namespace PowerMeterUtility
                     mArgs.length = (ushort)Start.Length;
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, Start);
+                        Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, Start));
                     }
                     catch { }
 
@@ -812,7 +817,7 @@ namespace PowerMeterUtility
                     mArgs.length = (ushort)End.Length;
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, End);
+                        Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, End));
                     }
                     catch { }
 
@@ -822,7 +827,7 @@ namespace PowerMeterUtility
                     mArgs.length = (ushort)Cond_Setting.Length;
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, Cond_Setting);
+                        Update_Result &= HRESULTS.Succeeded(pmmsClient.RTU_Write(mArgs, Cond_Setting));
                     }
                     catch { }
                     #endregion DateTime set

@@ -165,23 +165,27 @@ namespace PowerMeterUtility
                 try
                 {
                     ushort[] sendnModbus = new ushort[6];
-                    sendnModbus[0] = (ushort)DateTime.Now.Year;
-                    sendnModbus[1] = (ushort)DateTime.Now.Month;
-                    sendnModbus[2] = (ushort)DateTime.Now.Day;
-                    sendnModbus[3] = (ushort)DateTime.Now.Hour;
-                    sendnModbus[4] = (ushort)DateTime.Now.Minute;
-                    sendnModbus[5] = (ushort)DateTime.Now.Second;
+                    DateTime now = DateTime.Now;
+                    sendnModbus[0] = (ushort)now.Year;
+                    sendnModbus[1] = (ushort)now.Month;
+                    sendnModbus[2] = (ushort)now.Day;
+                    sendnModbus[3] = (ushort)now.Hour;
+                    sendnModbus[4] = (ushort)now.Minute;
+                    sendnModbus[5] = (ushort)now.Second;
 
                     // Function 0x10 writes six consecutive registers from 0x1030 in the order
-                    // year, month, day, hour, minute, second. A failed write is swallowed and the
-                    // box stays checked.
+                    // year, month, day, hour, minute, second. A refused write is shown to the
+                    // user and unchecks the box.
                     mArgs.funcNo = (byte)0x10;
                     mArgs.startAddress = (ushort)0x1030;
                     mArgs.length = (ushort)sendnModbus.Length;
                   
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, sendnModbus);
+                        if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendnModbus)))
+                        {
+                            Sync_checkBox.Checked = false;
+                        }
                     }
                     catch
                     {
@@ -247,8 +251,9 @@ namespace PowerMeterUtility
 
         private void btn_ResetDL_Click(object sender, EventArgs e)
         {
-            // The message below is shown whether or not the write succeeded, because write errors
-            // are swallowed.
+            // The message below is shown only when the meter took the write; a refused write is
+            // shown as such.
+            bool reset = false;
             Reload_Datalogger_Flag = false;
 
             try
@@ -263,7 +268,7 @@ namespace PowerMeterUtility
                 mArgs.length = (ushort)sendpModbus.Length;
                 try
                 {
-                    pmmsClient.RTU_Write(mArgs, sendpModbus);
+                    reset = WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendpModbus));
                 }
                 catch
                 {
@@ -273,7 +278,8 @@ namespace PowerMeterUtility
             catch (Exception)
             {
             }
-            MessageBox.Show(PluginCore.Localization.TextHelper.GetString("Datalog.Info.ResetDeviceInfo"), PluginCore.Localization.TextHelper.GetString("Datalog.Info.ResetDevice"));
+            if (reset)
+                MessageBox.Show(PluginCore.Localization.TextHelper.GetString("Datalog.Info.ResetDeviceInfo"), PluginCore.Localization.TextHelper.GetString("Datalog.Info.ResetDevice"));
             this.ActiveControl = null;
             Reload_Datalogger_Flag = true;
         }
@@ -540,7 +546,7 @@ namespace PowerMeterUtility
                                 ID_List_box.Items.Clear();
                                 for (int i = 0; i < all_ID_num.Length; i++)
                                 {
-                                    ID_List_box.Items.Add((i + 1).ToString() + ". " + ID_Table[all_ID_num[i]].Trim());
+                                    ID_List_box.Items.Add((i + 1).ToString() + ". " + (all_ID_num[i] > (ID_Table.Count - 1) ? "Error ID" : ID_Table[all_ID_num[i]].Trim()));
                                 }
                             }
                         }
@@ -645,7 +651,7 @@ namespace PowerMeterUtility
 
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, sendnModbus);
+                        WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendnModbus));
                     }
                     catch
                     {
@@ -693,7 +699,7 @@ namespace PowerMeterUtility
 
                     try
                     {
-                        pmmsClient.RTU_Write(mArgs, sendnModbus);
+                        WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendnModbus));
                     }
                     catch
                     {

@@ -730,7 +730,11 @@ namespace PowerMeterUtility
                                 mArgs.length = 2;
                                 try
                                 {
-                                    pmmsClient.RTU_Write(mArgs, values);
+                                    if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
+                                    {
+                                        rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
+                                        rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
+                                    }
                                 }
                                 catch { }
                             }
@@ -745,7 +749,11 @@ namespace PowerMeterUtility
                                 mArgs.length = 2;
                                 try
                                 {
-                                    pmmsClient.RTU_Write(mArgs, values);
+                                    if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
+                                    {
+                                        rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
+                                        rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
+                                    }
                                 }
                                 catch { }
                             }
@@ -774,7 +782,11 @@ namespace PowerMeterUtility
                                 mArgs.length = 2;
                                 try
                                 {
-                                    pmmsClient.RTU_Write(mArgs, values);
+                                    if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
+                                    {
+                                        rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
+                                        rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
+                                    }
                                 }
                                 catch { }
                             }
@@ -786,8 +798,9 @@ namespace PowerMeterUtility
 			#endregion
 			try
 			{
-				// The connect-time stop bit and parity are taken from the values just written,
-				// before the reconnect below.
+				// The connect-time stop bit and parity are taken from the values just written
+				// (put back to the link's own when the meter refused them), before the reconnect
+				// below.
 				this.rtuConfigControl1.ConnectStopBit = Convert.ToByte(this.rtuConfigControl1.StopBit);
 				this.rtuConfigControl1.ConnectParity = this.rtuConfigControl1.Parity;
 				// PerformClick raises Click only when the button can be selected. buttonConnect is

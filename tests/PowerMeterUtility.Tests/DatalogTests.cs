@@ -42,6 +42,12 @@ namespace PowerMeterUtility.Tests
                 Assert.Equal("Stopped", ui.Text("Logger_Status"));
                 Assert.True(ui.Get(() => ui.Control<RadioButton>("Stop_radioButton").Checked));
                 Assert.Equal(Enumerable.Range(1, 24).Select(i => i + ". V_a"), Items(ui));
+
+                // A changed item beside one past the table: the list is rebuilt whole, that one as "Error ID".
+                meter.Write(4180, 1, 999);
+                Ui.WaitFor(() => Items(ui)[0] != "1. V_a");
+                Assert.Equal(24, Items(ui).Length);
+                Assert.Equal("2. Error ID", Items(ui)[1]);
             }
         }
 
@@ -80,6 +86,11 @@ namespace PowerMeterUtility.Tests
                 ui.Do(() => ui.Control<Button>("buttonDisconnect").PerformClick());
                 Open(ui, meter);
                 Assert.Equal("24. Bi_Net_kWh", Items(ui)[23]);
+
+                // The meter gone: the writes fail, and so does the update.
+                meter.Dispose();
+                ui.Click("Datalogger_Update");
+                Assert.Equal(TextHelper.GetString("Datalog.Info.UpdateFailed"), ui.Box());
             }
         }
 
@@ -106,6 +117,10 @@ namespace PowerMeterUtility.Tests
                 ui.Click("btn_ResetDL");
                 Assert.Equal(TextHelper.GetString("Datalog.Info.ResetDeviceInfo"), ui.Box());
                 Assert.Equal(new ushort[] { 0x7297 }, meter.Holding(4155));
+
+                meter.Dispose();
+                ui.Click("btn_ResetDL");
+                Assert.Equal(TextHelper.GetString("Info.WriteFailed"), ui.Box());
             }
         }
 
@@ -154,6 +169,14 @@ namespace PowerMeterUtility.Tests
                     return first;
                 });
                 Assert.Equal(new DateTime(2024, 1, 1), start);
+
+                // The meter gone, Export still opens the dialog, from the current time.
+                meter.Dispose();
+                Form used = dialog;
+                ui.Click("Export");
+                Ui.WaitFor(() => (dialog = ui.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DatalogExportDialog" && f != used))) != null);
+                Assert.InRange(DateTime.Now - ui.Get(() => ((DateTimePicker)field("startPicker")).Value), TimeSpan.Zero, TimeSpan.FromMinutes(1));
+                ui.Do(() => ((Button)field("closeButton")).PerformClick());
                 string[] lines = File.ReadAllLines(path);
                 File.Delete(path);
                 Assert.Equal("Time," + string.Join(",", Enumerable.Repeat("V_a", 24)), lines[0]);

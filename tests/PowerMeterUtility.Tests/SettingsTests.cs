@@ -113,6 +113,14 @@ namespace PowerMeterUtility.Tests
                 ui.Do(() => ui.Control<ComboBox>("comboBoxChannel").SelectedIndex = 2);
                 Ui.WaitFor(() => ui.Text("TB_V_a").StartsWith("232"));
                 Assert.Equal(3, ui.Get(() => tcp.CTRatio));
+
+                // The meter gone as the channel changes: the cycle that takes the change goes on to its failed live read.
+                meter.Dispose();
+                ui.Do(() => ui.Control<ComboBox>("comboBoxChannel").SelectedIndex = 3);
+                Ui.WaitFor(() => !(bool)ui.Get(() => ui.Field("IsChangeChannel")));
+                ui.Do(() => ui.Control<Label>("labelConnStatusStr").Text = "");
+                Ui.WaitFor(() => ui.Text("labelConnStatusStr") == TextHelper.GetString("Label.Disconnected"));
+                Assert.False(ui.BoxShown());
             });
         }
 

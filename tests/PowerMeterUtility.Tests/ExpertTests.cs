@@ -108,7 +108,8 @@ namespace PowerMeterUtility.Tests
                 Assert.Equal(new ushort[] { 0, 0, 0x55 }, meter.Holding(0x32, 3));
                 Assert.Equal(new ushort[] { 0x55 }, meter.Holding(0x100C));
                 Assert.Equal(new[] { "tabPageRealtimeMeasure" }, ui.Tabs());
-                Assert.Equal("192.168.255.1", ui.Get(() => ui.Control<MTCPConfigControl>("mtcpConfigControl1").UserIP));
+                // Set once the box has closed, which the reads above may come before.
+                Ui.WaitFor(() => ui.Get(() => ui.Control<MTCPConfigControl>("mtcpConfigControl1").UserIP) == "192.168.255.1");
             }
         }
     }

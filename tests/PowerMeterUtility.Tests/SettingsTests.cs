@@ -11,9 +11,9 @@ namespace PowerMeterUtility.Tests
     public class SettingsTests
     {
         // Connects over TCP, waits for the settings buttons and hands the meter, window and TCP control to the body.
-        private static void Connected(string map, System.Action<StandIn, Ui, MTCPConfigControl> body, System.Action<StandIn> before = null)
+        private static void Connected(string map, System.Action<StandIn, Ui, MTCPConfigControl> body, System.Action<StandIn> before = null, string options = "--no-udp")
         {
-            using (StandIn meter = new StandIn(map))
+            using (StandIn meter = new StandIn(map, options))
             using (Ui ui = new Ui())
             {
                 before?.Invoke(meter);
@@ -121,7 +121,7 @@ namespace PowerMeterUtility.Tests
                 ui.Do(() => ui.Control<Label>("labelConnStatusStr").Text = "");
                 Ui.WaitFor(() => ui.Text("labelConnStatusStr") == TextHelper.GetString("Label.Disconnected"));
                 Assert.False(ui.BoxShown());
-            });
+            }, options: "--no-udp --model 43240");
         }
 
         [Fact]

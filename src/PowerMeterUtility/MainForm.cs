@@ -730,11 +730,7 @@ namespace PowerMeterUtility
                                 mArgs.length = 2;
                                 try
                                 {
-                                    if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
-                                    {
-                                        rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
-                                        rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
-                                    }
+                                    WriteParityStopBit(values);
                                 }
                                 catch { }
                             }
@@ -749,11 +745,7 @@ namespace PowerMeterUtility
                                 mArgs.length = 2;
                                 try
                                 {
-                                    if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
-                                    {
-                                        rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
-                                        rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
-                                    }
+                                    WriteParityStopBit(values);
                                 }
                                 catch { }
                             }
@@ -782,11 +774,7 @@ namespace PowerMeterUtility
                                 mArgs.length = 2;
                                 try
                                 {
-                                    if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
-                                    {
-                                        rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
-                                        rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
-                                    }
+                                    WriteParityStopBit(values);
                                 }
                                 catch { }
                             }
@@ -812,6 +800,19 @@ namespace PowerMeterUtility
 			}
 			catch (Exception)
 			{ }
+		}
+
+		/// <summary>
+		/// Writes the parity and stop-bit pair that mArgs points at. When the meter refuses it, the
+		/// control goes back to the link's own parity and stop bit, so the reconnect keeps them.
+		/// </summary>
+		private void WriteParityStopBit(ushort[] values)
+		{
+			if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
+			{
+				rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
+				rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
+			}
 		}
 
 		/// <summary>

@@ -1,13 +1,8 @@
 namespace PowerMeterUtility.Actions
 {
-    /// <summary>
-    /// The code names the serial link Modbus_COM, Modbus_RTU and RTU: they are one value.
-    /// </summary>
     public enum CommInterfaceType
     {
-        Modbus_COM = 0,
         Modbus_RTU = 0,
-        RTU = 0,
         Modbus_TCP = 1
     }
 

@@ -693,7 +693,7 @@ namespace PowerMeterUtility.Actions
                     // dropped once a disconnect has been requested.
                     if (MainForm.Instance.IsDisconnect) { return E_FAIL; }
 
-                    if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_COM) // 0=COM, 1=TCP
+                    if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_RTU) // 0=COM, 1=TCP
                     {
                         // In COM mode comPort equals mArgs.comNo. A port absent from comMap throws
                         // here and ends in E_FAIL through the catch. A closed port is reopened
@@ -842,7 +842,7 @@ namespace PowerMeterUtility.Actions
                     IModbusMaster modbus = modbusMap[comPort];
                     lock (modbus)
                     {
-                        if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_COM) // 0=COM, 1=TCP
+                        if (MainForm.Instance.CommInterface == CommInterfaceType.Modbus_RTU) // 0=COM, 1=TCP
                         {
                             DisposableSerialPort port = comMap[mArgs.comNo];
                             if (port == null) { return E_FAIL; }

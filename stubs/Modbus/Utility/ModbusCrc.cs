@@ -1,6 +1,5 @@
 // Stands in for the NModbus 1.x library, which is not available as a package here. This is a
 // small working replacement written for this project, covering only what PMMSClient calls.
-// (MainForm.4.cs imports Modbus.Utility, so the namespace has to exist.)
 
 namespace Modbus.Utility
 {

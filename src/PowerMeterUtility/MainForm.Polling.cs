@@ -64,7 +64,7 @@ namespace PowerMeterUtility
                     if (!HRESULTS.Succeeded(rHr))
                     {
                         //Modbus-TCP or Com Failed
-                        if (this.CommInterface == CommInterfaceType.RTU)
+                        if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                         {
                             // IsDisconnect is checked on both sides of the baud search, so a
                             // disconnect made while the search runs returns here before any
@@ -515,7 +515,7 @@ namespace PowerMeterUtility
                                             {
                                                 //usb hid:PM-2134, modbus-TCP:use get mode name
                                                 strWiringType = "1P4W";
-                                                if (this.CommInterface == CommInterfaceType.RTU)
+                                                if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                                 {
                                                     strMeterType = "PM-2134";
                                                 }
@@ -538,7 +538,7 @@ namespace PowerMeterUtility
                                                 if (wiringType_value[0] < 8 || wiringType_value[0] > 16)
                                                     if (string.IsNullOrEmpty(strMeterType))
                                                     {
-                                                        if (this.CommInterface == CommInterfaceType.RTU)
+                                                        if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                                         {
                                                             strMeterType = "PM-2133";
                                                         }
@@ -601,7 +601,7 @@ namespace PowerMeterUtility
                                             // The display voltage is read over RTU from firmware
                                             // 1.03, over Modbus-TCP from 1.00, and on the PM-4324
                                             // family regardless of firmware.
-                                            if ((this.CommInterface == CommInterfaceType.RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.00F) || (strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A"))
+                                            if ((this.CommInterface == CommInterfaceType.Modbus_RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.00F) || (strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A"))
                                             {
                                                 //spec. for FWVer1.03 or above , Reset Fw ver 1.03, read tap voltage mode
                                                 //For PM-213x/PM-3xxx, No matter what Firmware ver > 1.02, read this mode
@@ -629,7 +629,7 @@ namespace PowerMeterUtility
                                                     ushort[] intDisplayVoltage_value = reg_PTCT_value as ushort[];
                                                     intDisplayVoltage = intDisplayVoltage_value[0];
                                                     //Set IsUpdatetapVoltage value to control Display Tap Voltage Combo Box signal leval
-                                                    if (this.CommInterface == CommInterfaceType.RTU)
+                                                    if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                                     {
                                                         rtuConfigControl1.EnableDisplayVoltage = true;
                                                         rtuConfigControl1.DisplayVoltage = intDisplayVoltage;
@@ -686,7 +686,7 @@ namespace PowerMeterUtility
                                             else
                                                 strPhaseSequence = "Not Ready";
 
-                                            if (this.CommInterface == CommInterfaceType.RTU)
+                                            if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                             {
                                                 // The localized text is looked up by key. Example:
                                                 // "Info.Positive".
@@ -749,7 +749,7 @@ namespace PowerMeterUtility
                                         tBReadedFreq.Text = strFreqType;
                                     }
 
-                                    if (this.CommInterface == CommInterfaceType.RTU)
+                                    if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                     {
                                         rtuConfigControl1.WiringType = strWiringType;
                                         rtuConfigControl1.FirmwareVer = strFirmwareVer;
@@ -872,7 +872,7 @@ namespace PowerMeterUtility
                                             // The extra groups for PM-3112 and PM-3114 need
                                             // firmware 1.03 over RTU or firmware 1.01 over
                                             // Modbus-TCP.
-                                            if ((this.CommInterface == CommInterfaceType.RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.01F))
+                                            if ((this.CommInterface == CommInterfaceType.Modbus_RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.01F))
                                             {
                                                 panel_grpCh5.Visible = true;
                                                 panel_grpCh4.Visible = false;
@@ -880,7 +880,7 @@ namespace PowerMeterUtility
                                         }
                                         else if (strMeterType == "PM-3114")
                                         {
-                                            if ((this.CommInterface == CommInterfaceType.RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.01F))
+                                            if ((this.CommInterface == CommInterfaceType.Modbus_RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.01F))
                                             {
                                                 panel_grpCh5.Visible = true;
                                                 panel_grpCh4.Visible = true;
@@ -888,7 +888,7 @@ namespace PowerMeterUtility
                                         }
                                         else if (strMeterType == "PM-3133" || strMeterType == "PM-3133-Log" || strMeterType == "PM-3033" || strMeterType == "PM-3033-Log" || strMeterType == "PM-4324" || strMeterType == "PM-4324A" || strMeterType == "PM-4312" || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || strMeterType == "PM-5133")
                                         {
-                                            if (strMeterType == "PM-4324" || strMeterType == "PM-4324A" || strMeterType == "PM-4312" || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || (this.CommInterface == CommInterfaceType.RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.00F))
+                                            if (strMeterType == "PM-4324" || strMeterType == "PM-4324A" || strMeterType == "PM-4312" || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || (this.CommInterface == CommInterfaceType.Modbus_RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.00F))
                                             {
                                                 panel_grpCh5.Visible = true;
                                                 panel_grpCh4.Visible = true;
@@ -1271,7 +1271,7 @@ namespace PowerMeterUtility
                         }
                     }
                     SetPM36Value(values_36);
-                    if (this.CommInterface == CommInterfaceType.RTU)
+                    if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                     {
                         SetMeterConnState(MeterConnectState.SUCCESS, "Label.ConnectionSetting", comSetting.baudRate.ToString(), comSetting.stopBit.ToString(), DefaultParity[comSetting.parity].ToString());
                     }
@@ -1512,7 +1512,7 @@ namespace PowerMeterUtility
                                 {
                                     regWiringType = strWiringType;
                                     IsUpdateWiringType = true;
-                                    if (this.CommInterface == CommInterfaceType.RTU)
+                                    if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                     {
                                         rtuConfigControl1.WiringType = strWiringType;
                                     }
@@ -1568,7 +1568,7 @@ namespace PowerMeterUtility
                             else
                                 strPhaseSequence = "Not Ready";
 
-                            if (this.CommInterface == CommInterfaceType.RTU)
+                            if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                             {
                                 rtuConfigControl1.PhaseSequence = PluginCore.Localization.TextHelper.GetString("Info." + strPhaseSequence);
                             }
@@ -1589,7 +1589,7 @@ namespace PowerMeterUtility
                     if (IsUpdateWiringType)
                     {
                         IsUpdateWiringType = false;
-                        if ((this.CommInterface == CommInterfaceType.RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.00F) || (strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A"))
+                        if ((this.CommInterface == CommInterfaceType.Modbus_RTU && fwVerNum >= 1.03F) || (this.CommInterface == CommInterfaceType.Modbus_TCP && fwVerNum >= 1.00F) || (strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A"))
                         {
                             //spec. for FWVer1.03 or above , Reset Fw ver 1.03, read tap voltage mode
                             //For PM-213x/PM-3xxx, No matter what Firmware ver >= 1.02, read this mode
@@ -1611,7 +1611,7 @@ namespace PowerMeterUtility
                                 ushort[] intDisplayVoltage_value = reg_PTCT_value as ushort[];
                                 intDisplayVoltage = intDisplayVoltage_value[0];
                                 //Set IsUpdatetapVoltage value to control Display Tap Voltage Combo Box signal leval
-                                if (this.CommInterface == CommInterfaceType.RTU)
+                                if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                                 {
                                     rtuConfigControl1.EnableDisplayVoltage = true;
                                     rtuConfigControl1.DisplayVoltage = intDisplayVoltage;
@@ -1812,7 +1812,7 @@ namespace PowerMeterUtility
                         // the listed models.
                         mArgs.funcNo = 4;
                         mArgs.startAddress = 256;
-                        if (this.CommInterface == CommInterfaceType.RTU)
+                        if (this.CommInterface == CommInterfaceType.Modbus_RTU)
                         {
                             mArgs.length = 9;
                             if (strMeterType == "PM-3033" || strMeterType == "PM-3033-Log" || strMeterType == "PM-3133" || strMeterType == "PM-3133-Log" || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A" || strMeterType == "PM-5133")

@@ -33,9 +33,9 @@ namespace PowerMeterUtility
             logDateTime = DateTime.Now;
             // Spinner frames for the failed-read status, indexed by errCount % 4.
             string[] rAngle = { "/", "-", "\\", "|" };
-            // tmp receives the PT and CT ratios read during identification and on a channel
+            // devNode receives the PT and CT ratios read during identification and on a channel
             // change.
-            DevNode tmp = updateTimer.Param as DevNode;
+            DevNode devNode = updateTimer.Param as DevNode;
             int rHr = 0;
             object Rslt;
             long ElapsedTime;
@@ -75,7 +75,7 @@ namespace PowerMeterUtility
                             // A negative result means no baud rate answered. Otherwise the result
                             // modulo the length of PMMSClient.DefaultBaudrate picks the rate set
                             // below.
-                            int tryCode = pmmsClient.ComPortTryCase(tmp);
+                            int tryCode = pmmsClient.ComPortTryCase(devNode);
                             if (IsDisconnect)
                                 return;
 
@@ -725,8 +725,8 @@ namespace PowerMeterUtility
                                         // A failed read keeps the ratios the node had.
                                         if (reg_PTCT != null)
                                         {
-                                            tmp.PT = reg_PTCT[0];
-                                            tmp.CT = reg_PTCT[ChannelSelectIndex + 1];
+                                            devNode.PT = reg_PTCT[0];
+                                            devNode.CT = reg_PTCT[ChannelSelectIndex + 1];
                                         }
                                     }
                                     else
@@ -739,8 +739,8 @@ namespace PowerMeterUtility
 
                                         if (reg_PTCT != null)
                                         {
-                                            tmp.PT = reg_PTCT[0];
-                                            tmp.CT = reg_PTCT[1];
+                                            devNode.PT = reg_PTCT[0];
+                                            devNode.CT = reg_PTCT[1];
                                         }
                                     }
 
@@ -763,8 +763,8 @@ namespace PowerMeterUtility
                                         {
                                             rtuConfigControl1.WiringMode = strWiringMode;
                                         }
-                                        rtuConfigControl1.PTRatio = tmp.PT;
-                                        rtuConfigControl1.CTRatio = tmp.CT;
+                                        rtuConfigControl1.PTRatio = devNode.PT;
+                                        rtuConfigControl1.CTRatio = devNode.CT;
                                         // comSetting.parity is used as an index into
                                         // DefaultParity, so it must stay within that array.
                                         SetMeterConnState(MeterConnectState.SUCCESS, "Label.ConnectionSetting", comSetting.baudRate.ToString(), comSetting.stopBit.ToString(), DefaultParity[comSetting.parity].ToString());
@@ -778,8 +778,8 @@ namespace PowerMeterUtility
                                         {
                                             mtcpConfigControl1.WiringMode = strWiringMode;
                                         }
-                                        mtcpConfigControl1.PTRatio = tmp.PT;
-                                        mtcpConfigControl1.CTRatio = tmp.CT;
+                                        mtcpConfigControl1.PTRatio = devNode.PT;
+                                        mtcpConfigControl1.CTRatio = devNode.CT;
                                         mtcpConfigControl1.MbIP = tcpSetting.devIP;
                                         mtcpConfigControl1.Alias = tcpSetting.nickname;
                                         SetMeterConnState(MeterConnectState.SUCCESS, "Label.ConnectionSettingTcp", tcpSetting.devIP, tcpSetting.portNo.ToString());
@@ -1043,18 +1043,18 @@ namespace PowerMeterUtility
                         // A failed read leaves the ratios shown as they were.
                         if (reg_PTCT != null)
                         {
-                            tmp.PT = reg_PTCT[0];
-                            tmp.CT = reg_PTCT[1 + ChannelSelectIndex];
+                            devNode.PT = reg_PTCT[0];
+                            devNode.CT = reg_PTCT[1 + ChannelSelectIndex];
                             //Set PT and CT
                             if (this.CommInterface == CommInterfaceType.Modbus_TCP)
                             {
-                                mtcpConfigControl1.PTRatio = tmp.PT;
-                                mtcpConfigControl1.CTRatio = tmp.CT;
+                                mtcpConfigControl1.PTRatio = devNode.PT;
+                                mtcpConfigControl1.CTRatio = devNode.CT;
                             }
                             else
                             {
-                                rtuConfigControl1.PTRatio = tmp.PT;
-                                rtuConfigControl1.CTRatio = tmp.CT;
+                                rtuConfigControl1.PTRatio = devNode.PT;
+                                rtuConfigControl1.CTRatio = devNode.CT;
                             }
                         }
 
@@ -1090,8 +1090,8 @@ namespace PowerMeterUtility
                         // PM-4324A keeps two banks of settings. ChannelSelectIndex 0 to 3 uses PT
                         // 4096, wiring mode 4106 and display voltage 4121; 4 to 7 uses 4122, 4123
                         // and 4124. This block runs after the Invoke above, so for the upper bank
-                        // the PT ratio shown is replaced by the one read here, while tmp.PT keeps
-                        // the value from register 4096.
+                        // the PT ratio shown is replaced by the one read here, while devNode.PT
+                        // keeps the value from register 4096.
                         String updStrWiringMode = String.Empty;
 
                         //Read PT

@@ -52,14 +52,14 @@ namespace PowerMeterUtility
                 {
                     //check meter
                     IsInitial = true;
-                    object reg_PTCT_value;
+                    object readValue;
                     mArgs.funcNo = 3;  //modbus modbus function:03h Read Holding Registers
                     mArgs.startAddress = 4099;
                     mArgs.length = 2;
                     // This first read doubles as the connection probe. A failure starts a
                     // baud-rate search over RTU or a socket rebind over Modbus-TCP, and only a
                     // second failure ends the connection.
-                    rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                    rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                     SetMeterConnState(MeterConnectState.INIT, "Initial PT/CT: (" + (HRESULTS.Succeeded(rHr) ? "Success" : "Failed") + ")");
                     if (!HRESULTS.Succeeded(rHr))
                     {
@@ -128,7 +128,7 @@ namespace PowerMeterUtility
                             }));
 
                             // 有搜到合法的Baud Rate, 再接著 Initial Meter
-                            rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                            rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                             if (IsDisconnect)
                                 return;
 
@@ -151,7 +151,7 @@ namespace PowerMeterUtility
                             // tcpSetting and repeats the same probe read.
                             Thread.Sleep(1500);
                             pmmsClient.Re_Bind_TCP(this.tcpSetting);
-                            rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                            rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                             if (IsDisconnect)//如果有按Disconnect ,就return
                                 return;
 
@@ -170,17 +170,17 @@ namespace PowerMeterUtility
                     // Keeps the result of the first read (holding registers 4099 and 4100). If it
                     // is null, the whole identification and tab setup below is skipped, but the
                     // live polling that follows still runs.
-                    ushort[] reg_PTCT = reg_PTCT_value as ushort[];
+                    ushort[] reg_PTCT = readValue as ushort[];
 
                     mArgs.funcNo = 4;
                     mArgs.startAddress = 514;
                     mArgs.length = 1;
                     // Input register 514 holds the model code. It is read here to decide between
                     // old and new devices before any other identification read.
-                    rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                    rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                     if (HRESULTS.Succeeded(rHr))
                     {
-                        ushort[] meterType_value = reg_PTCT_value as ushort[];
+                        ushort[] meterType_value = readValue as ushort[];
                         // These codes mark the newer models, whose display names are assigned from
                         // the same codes further down. Any other code sets Is_old_PM213x_Device. A
                         // failed read leaves both Is_old_PM213x_Device and strMeterType as they
@@ -208,10 +208,10 @@ namespace PowerMeterUtility
                         mArgs.funcNo = 4;  // 04h Read Input Registers
                         mArgs.startAddress = 517;
                         mArgs.length = 7;
-                        rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                        rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                         if (HRESULTS.Succeeded(rHr))
                         {
-                            ushort[] fwVersion = reg_PTCT_value as ushort[];
+                            ushort[] fwVersion = readValue as ushort[];
                             if (fwVersion != null && fwVersion.Length >= 7)
                             {
                                 // Each of the four words is printed as four hex digits and the
@@ -258,10 +258,10 @@ namespace PowerMeterUtility
                                         mArgs.startAddress = 514;
                                         mArgs.length = 3;
                                     }
-                                    rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                    rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                     if (HRESULTS.Succeeded(rHr))
                                     {
-                                        ushort[] meterType_value = reg_PTCT_value as ushort[];
+                                        ushort[] meterType_value = readValue as ushort[];
                                         if (meterType_value != null)
                                         {
                                             string strFwVersion = string.Empty;
@@ -421,10 +421,10 @@ namespace PowerMeterUtility
                                         mArgs.funcNo = 3;
                                         mArgs.startAddress = 5908;
                                         mArgs.length = 1;
-                                        rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                        rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                         if (HRESULTS.Succeeded(rHr))
                                         {
-                                            ushort[] meterType_value = reg_PTCT_value as ushort[];
+                                            ushort[] meterType_value = readValue as ushort[];
                                             if (meterType_value != null)
                                             {
                                                 string strFwVersion = string.Empty;
@@ -452,10 +452,10 @@ namespace PowerMeterUtility
                                     mArgs.startAddress = 512;
                                     mArgs.length = 1;
 
-                                    rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                    rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                     if (HRESULTS.Succeeded(rHr))
                                     {
-                                        ushort[] wiringType_value = reg_PTCT_value as ushort[];
+                                        ushort[] wiringType_value = readValue as ushort[];
                                         if (wiringType_value != null)
                                         {
                                             // Values 0 to 5 and 8 to 13 map in pairs: v and v + 8
@@ -567,10 +567,10 @@ namespace PowerMeterUtility
                                             mArgs.startAddress = 4106;
                                             mArgs.length = 1;
 
-                                            rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                            rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                             if (HRESULTS.Succeeded(rHr))
                                             {
-                                                ushort[] wiringMode_value = reg_PTCT_value as ushort[];
+                                                ushort[] wiringMode_value = readValue as ushort[];
                                                 if (wiringType_value != null)
                                                 {
                                                     switch (wiringMode_value[0])
@@ -621,12 +621,12 @@ namespace PowerMeterUtility
                                                 else
                                                     mArgs.startAddress = 4114;
                                                 mArgs.length = 1;
-                                                rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                                rHr = pmmsClient.RTU_Read(mArgs, out readValue);
 
                                                 SetMeterConnState(MeterConnectState.INIT, "Initial " + strMeterType + ", FWVer " + strFirmwareVer + " BdDate " + strBuildDate + " DisplayVoltage (" + rHr + ")");
                                                 if (HRESULTS.Succeeded(rHr))
                                                 {
-                                                    ushort[] intDisplayVoltage_value = reg_PTCT_value as ushort[];
+                                                    ushort[] intDisplayVoltage_value = readValue as ushort[];
                                                     intDisplayVoltage = intDisplayVoltage_value[0];
                                                     //Set IsUpdatetapVoltage value to control Display Tap Voltage Combo Box signal leval
                                                     if (this.CommInterface == CommInterfaceType.Modbus_RTU)
@@ -660,10 +660,10 @@ namespace PowerMeterUtility
                                         }
                                         mArgs.length = 1;
 
-                                        rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                        rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                         if (HRESULTS.Succeeded(rHr))
                                         {
-                                            ushort[] phaseSequence_value = reg_PTCT_value as ushort[];
+                                            ushort[] phaseSequence_value = readValue as ushort[];
                                             // Contains also matches the "(HW)" variants, for
                                             // example "3P4W(HW)". Any wiring other than 3P3W-3CT
                                             // or 3P4W shows "Not Ready". A register value above 2
@@ -719,8 +719,8 @@ namespace PowerMeterUtility
                                         mArgs.funcNo = 3;  //modbus modbus function:03h Read Holding Registers
                                         mArgs.startAddress = 4096;
                                         mArgs.length = 9;
-                                        rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                                        reg_PTCT = reg_PTCT_value as ushort[];
+                                        rHr = pmmsClient.RTU_Read(mArgs, out readValue);
+                                        reg_PTCT = readValue as ushort[];
 
                                         // A failed read keeps the ratios the node had.
                                         if (reg_PTCT != null)
@@ -734,8 +734,8 @@ namespace PowerMeterUtility
                                         mArgs.funcNo = 3;  //modbus modbus function:03h Read Holding Registers
                                         mArgs.startAddress = 4099;
                                         mArgs.length = 2;
-                                        rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                                        reg_PTCT = reg_PTCT_value as ushort[];
+                                        rHr = pmmsClient.RTU_Read(mArgs, out readValue);
+                                        reg_PTCT = readValue as ushort[];
 
                                         if (reg_PTCT != null)
                                         {
@@ -807,8 +807,8 @@ namespace PowerMeterUtility
                                         }
                                         mArgs.length = 1;
 
-                                        pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                                        ushort[] meterType_value = reg_PTCT_value as ushort[];
+                                        pmmsClient.RTU_Read(mArgs, out readValue);
+                                        ushort[] meterType_value = readValue as ushort[];
 
                                         if (meterType_value != null)
                                         {
@@ -830,8 +830,8 @@ namespace PowerMeterUtility
                                             mArgs.startAddress = 4117;
                                             mArgs.length = 3;
 
-                                            pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                                            ushort[] EnableValue = reg_PTCT_value as ushort[];
+                                            pmmsClient.RTU_Read(mArgs, out readValue);
+                                            ushort[] EnableValue = readValue as ushort[];
 
                                             if (EnableValue != null)
                                             {
@@ -923,10 +923,10 @@ namespace PowerMeterUtility
                                                 mArgs.startAddress = 4109;
                                             }
                                             mArgs.length = 1;
-                                            rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                            rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                             if (HRESULTS.Succeeded(rHr))
                                             {
-                                                ushort[] freq_value = reg_PTCT_value as ushort[];
+                                                ushort[] freq_value = readValue as ushort[];
                                                 // Setting codes 85, 100 and 120 select combo entries
                                                 // 0, 1 and 2. Any other value leaves the selection
                                                 // unchanged.
@@ -954,10 +954,10 @@ namespace PowerMeterUtility
                                                 // numbers.
                                                 mArgs.startAddress = 4110;
                                                 mArgs.length = 2;
-                                                rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                                                rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                                 if (HRESULTS.Succeeded(rHr))
                                                 {
-                                                    ushort[] slave_value = reg_PTCT_value as ushort[];
+                                                    ushort[] slave_value = readValue as ushort[];
                                                     tbSlavePort.Text = slave_value[0].ToString();
                                                     tBSlaveTO.Text = slave_value[1].ToString();
                                                 }
@@ -1011,7 +1011,7 @@ namespace PowerMeterUtility
                     // retried on the next cycle.
                     IsChangeChannel = false;
                     //Change reg_PTCT
-                    object reg_PTCT_value;
+                    object readValue;
                     //modbus modbus function:03h Read Holding Registers
                     mArgs.funcNo = 3;
                     // Nine registers for PM-4324 and PM-4324A, five for the other models. Index 0
@@ -1033,8 +1033,8 @@ namespace PowerMeterUtility
                             mArgs.length = 5;
                             break;
                     }
-                    pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                    ushort[] reg_PTCT = reg_PTCT_value as ushort[];
+                    pmmsClient.RTU_Read(mArgs, out readValue);
+                    ushort[] reg_PTCT = readValue as ushort[];
 
                     // This Invoke also performs the harmonic channel read, so that request runs on
                     // the UI thread.
@@ -1073,8 +1073,8 @@ namespace PowerMeterUtility
                             }
                             mArgs.length = 1;
 
-                            pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                            ushort[] harmonicValue = reg_PTCT_value as ushort[];
+                            pmmsClient.RTU_Read(mArgs, out readValue);
+                            ushort[] harmonicValue = readValue as ushort[];
 
                             if (harmonicValue != null)
                             {
@@ -1101,8 +1101,8 @@ namespace PowerMeterUtility
                         else
                             mArgs.startAddress = 4122;
                         mArgs.length = 1;
-                        pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                        ushort[] reg_PT = reg_PTCT_value as ushort[];
+                        pmmsClient.RTU_Read(mArgs, out readValue);
+                        ushort[] reg_PT = readValue as ushort[];
 
                         this.Invoke(new MethodInvoker(() =>
                         {
@@ -1122,8 +1122,8 @@ namespace PowerMeterUtility
                         else
                             mArgs.startAddress = 4123;
                         mArgs.length = 1;
-                        pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                        ushort[] reg_WM = reg_PTCT_value as ushort[];
+                        pmmsClient.RTU_Read(mArgs, out readValue);
+                        ushort[] reg_WM = readValue as ushort[];
                         if (reg_WM != null)
                         {
                             switch (reg_WM[0])
@@ -1164,8 +1164,8 @@ namespace PowerMeterUtility
                             mArgs.startAddress = 4124;
                         mArgs.length = 1;
 
-                        pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
-                        ushort[] reg_DV = reg_PTCT_value as ushort[];
+                        pmmsClient.RTU_Read(mArgs, out readValue);
+                        ushort[] reg_DV = readValue as ushort[];
 
                         this.Invoke(new MethodInvoker(() =>
                         {
@@ -1544,12 +1544,12 @@ namespace PowerMeterUtility
                         }
                         mArgs.length = 1;
 
-                        object reg_PTCT_value;
+                        object readValue;
 
-                        rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                        rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                         if (HRESULTS.Succeeded(rHr))
                         {
-                            ushort[] phaseSequence_value = reg_PTCT_value as ushort[];
+                            ushort[] phaseSequence_value = readValue as ushort[];
                             if (strWiringType.Contains("3P3W-3CT") || strWiringType.Contains("3P4W"))
                                 switch (phaseSequence_value[0])
                                 {
@@ -1604,11 +1604,11 @@ namespace PowerMeterUtility
                             else
                                 mArgs.startAddress = 4114;
                             mArgs.length = 1;
-                            object reg_PTCT_value;
-                            rHr = pmmsClient.RTU_Read(mArgs, out reg_PTCT_value);
+                            object readValue;
+                            rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                             if (HRESULTS.Succeeded(rHr))
                             {
-                                ushort[] intDisplayVoltage_value = reg_PTCT_value as ushort[];
+                                ushort[] intDisplayVoltage_value = readValue as ushort[];
                                 intDisplayVoltage = intDisplayVoltage_value[0];
                                 //Set IsUpdatetapVoltage value to control Display Tap Voltage Combo Box signal leval
                                 if (this.CommInterface == CommInterfaceType.Modbus_RTU)

@@ -32,7 +32,7 @@ namespace PowerMeterUtility
             Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
             logDateTime = DateTime.Now;
             // Spinner frames for the failed-read status, indexed by errCount % 4.
-            string[] rAngle = { "/", "-", "\\", "|" };
+            string[] spinnerFrames = { "/", "-", "\\", "|" };
             // devNode receives the PT and CT ratios read during identification and on a channel
             // change.
             DevNode devNode = updateTimer.Param as DevNode;
@@ -989,8 +989,8 @@ namespace PowerMeterUtility
                                 }
                                 catch (System.Exception ex)
                                 {
-                                    string universityMsg = strMeterType + " VER: " + strFirmwareVer + " BuildDate: " + strBuildDate + " SubVer: " + strSubVer + "\r\nError: \r\nMessage: " + ex.Message + "\r\nStack Trace: " + ex.StackTrace + "\r\n";
-                                    MessageBox.Show(this, universityMsg, "Invoke Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    string errorMsg = strMeterType + " VER: " + strFirmwareVer + " BuildDate: " + strBuildDate + " SubVer: " + strSubVer + "\r\nError: \r\nMessage: " + ex.Message + "\r\nStack Trace: " + ex.StackTrace + "\r\n";
+                                    MessageBox.Show(this, errorMsg, "Invoke Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
                             }));
                     }
@@ -1287,7 +1287,7 @@ namespace PowerMeterUtility
                 {
                     // The spinner character advances with each consecutive failure. errCount 0, 1,
                     // 2 and 3 show "/", "-", "\" and "|", and the sequence then repeats.
-                    SetMeterConnState(MeterConnectState.FAILED, "Label.MeterReadFailed", mArgs.comNo, mArgs.modbusID.ToString(), rAngle[errCount % 4]);
+                    SetMeterConnState(MeterConnectState.FAILED, "Label.MeterReadFailed", mArgs.comNo, mArgs.modbusID.ToString(), spinnerFrames[errCount % 4]);
                     Instance.SetReadRateStatus(-1);
                     errCount++;
                 }
@@ -1878,8 +1878,8 @@ namespace PowerMeterUtility
             }
             catch (System.Exception ex)
             {
-                string universityMsg = strMeterType + "VER: " + strFirmwareVer + " BuildDate: " + strBuildDate + " SubVer: " + strSubVer + "\r\nError: \r\nMessage: " + ex.Message + "\r\nStack Trace: " + ex.StackTrace + "\r\n";
-                MessageBox.Show(this, universityMsg, "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string errorMsg = strMeterType + "VER: " + strFirmwareVer + " BuildDate: " + strBuildDate + " SubVer: " + strSubVer + "\r\nError: \r\nMessage: " + ex.Message + "\r\nStack Trace: " + ex.StackTrace + "\r\n";
+                MessageBox.Show(this, errorMsg, "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         #endregion

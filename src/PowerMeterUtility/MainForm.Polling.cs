@@ -424,11 +424,11 @@ namespace PowerMeterUtility
                                         rHr = pmmsClient.RTU_Read(mArgs, out readValue);
                                         if (HRESULTS.Succeeded(rHr))
                                         {
-                                            ushort[] meterType_value = readValue as ushort[];
-                                            if (meterType_value != null)
+                                            ushort[] fwVersion_value = readValue as ushort[];
+                                            if (fwVersion_value != null)
                                             {
                                                 string strFwVersion = string.Empty;
-                                                strFwVersion = meterType_value[0].ToString("X3");
+                                                strFwVersion = fwVersion_value[0].ToString("X3");
                                                 if (strFwVersion.Length >= 2)
                                                 {
                                                     strFwVersion = strFwVersion.Substring(0, strFwVersion.Length - 2) + "." + strFwVersion.Substring(strFwVersion.Length - 2);
@@ -808,11 +808,11 @@ namespace PowerMeterUtility
                                         mArgs.length = 1;
 
                                         pmmsClient.RTU_Read(mArgs, out readValue);
-                                        ushort[] meterType_value = readValue as ushort[];
+                                        ushort[] harmonicValue = readValue as ushort[];
 
-                                        if (meterType_value != null)
+                                        if (harmonicValue != null)
                                         {
-                                            setHarmonicSelectValue(meterType_value);
+                                            setHarmonicSelectValue(harmonicValue);
                                         }
                                     }
 
@@ -831,11 +831,11 @@ namespace PowerMeterUtility
                                             mArgs.length = 3;
 
                                             pmmsClient.RTU_Read(mArgs, out readValue);
-                                            ushort[] EnableValue = readValue as ushort[];
+                                            ushort[] dipSwellSetValue = readValue as ushort[];
 
-                                            if (EnableValue != null)
+                                            if (dipSwellSetValue != null)
                                             {
-                                                setVoltageDipSwellSet(EnableValue);
+                                                setVoltageDipSwellSet(dipSwellSetValue);
                                             }
                                         }
                                     }
@@ -1700,9 +1700,9 @@ namespace PowerMeterUtility
                             // The 18 angle registers end at 4457, so the four registers read next
                             // from 4458 follow them directly.
                             mArgs.length = 18;
-                            object angleReading;
-                            rHr = pmmsClient.RTU_Read(mArgs, out angleReading);
-                            Single[] angleReadingValue = pmmsClient.ConvertToFloatArray(angleReading as ushort[]);
+                            object reading;
+                            rHr = pmmsClient.RTU_Read(mArgs, out reading);
+                            Single[] angleReadingValue = pmmsClient.ConvertToFloatArray(reading as ushort[]);
                             if (angleReadingValue != null)
                             {
                                 setAngleValue(angleReadingValue);
@@ -1719,8 +1719,8 @@ namespace PowerMeterUtility
                                 mArgs.startAddress = (ushort)(4458 + 256 * ChannelSelectIndex);
                             }
                             mArgs.length = 4;
-                            rHr = pmmsClient.RTU_Read(mArgs, out angleReading);
-                            Single[] harmonicReadingValue = pmmsClient.ConvertToFloatArray(angleReading as ushort[]);
+                            rHr = pmmsClient.RTU_Read(mArgs, out reading);
+                            Single[] harmonicReadingValue = pmmsClient.ConvertToFloatArray(reading as ushort[]);
                             if (harmonicReadingValue != null)
                             {
                                 setHarmonicValue(harmonicReadingValue);
@@ -1769,20 +1769,20 @@ namespace PowerMeterUtility
                             rHr = pmmsClient.RTU_Read(mArgs, out Rslt, out ElapsedTime);
                             if (HRESULTS.Succeeded(rHr))
                             {
-                                Single[] values_36 = pmmsClient.ConvertToFloatArray(Rslt as ushort[]);
+                                Single[] harmonicsValue = pmmsClient.ConvertToFloatArray(Rslt as ushort[]);
                                 // The Y-axis maximum steps to 1, 2, 3 or 4 according to the
                                 // largest value from index 1 on; index 0 never affects the scale.
                                 // Example: a largest value of 2.5 gives 3, and in percentage mode
                                 // the axis maximum becomes 300.
                                 double tempMaxAxisY = 1;
-                                if (values_36 != null)
+                                if (harmonicsValue != null)
                                 {
-                                    for (int i = 1; i < values_36.Length; i++)
-                                        if (values_36[i] > 3F)
+                                    for (int i = 1; i < harmonicsValue.Length; i++)
+                                        if (harmonicsValue[i] > 3F)
                                             tempMaxAxisY = 4;
-                                        else if (values_36[i] > 2F && tempMaxAxisY < 3)
+                                        else if (harmonicsValue[i] > 2F && tempMaxAxisY < 3)
                                             tempMaxAxisY = 3;
-                                        else if (values_36[i] > 1F && tempMaxAxisY < 2)
+                                        else if (harmonicsValue[i] > 1F && tempMaxAxisY < 2)
                                             tempMaxAxisY = 2;
 
                                     if (comboBoxHarmonicUnit.SelectedIndex == 0)
@@ -1791,13 +1791,13 @@ namespace PowerMeterUtility
                                         // percentages with two, matching the unit combo.
                                         this.HarmonicChart.Series["HarmonicSeries"].ToolTip = "#VAL{N4}";
                                         this.HarmonicChart.ChartAreas["ChartArea1"].AxisY.Maximum = tempMaxAxisY;
-                                        setHarmonicsValue(values_36);
+                                        setHarmonicsValue(harmonicsValue);
                                     }
                                     else
                                     {
                                         this.HarmonicChart.Series["HarmonicSeries"].ToolTip = "#VAL{N2}%";
                                         this.HarmonicChart.ChartAreas["ChartArea1"].AxisY.Maximum = tempMaxAxisY * 100;
-                                        setHarmonicsPercentage(values_36);
+                                        setHarmonicsPercentage(harmonicsValue);
                                     }
                                 }
                             }

@@ -89,8 +89,7 @@ namespace PowerMeterUtility
                                     // the failure state is set.
                                     buttonDisconnect.PerformClick();
                                 }));
-                                string baudrate = mArgs.comNo;
-                                SetMeterConnState(MeterConnectState.FAILED, "Label.MeterConnectionFailed", baudrate, mArgs.modbusID.ToString());
+                                SetMeterConnState(MeterConnectState.FAILED, "Label.MeterConnectionFailed", mArgs.comNo, mArgs.modbusID.ToString());
                                 return;
                             }
 
@@ -121,8 +120,8 @@ namespace PowerMeterUtility
                                 // The connect-time stop bit and parity are copied into the control
                                 // and into comSetting, so the success status reports the settings
                                 // actually used.
-                                rtuConfigControl1.StopBit = Convert.ToByte(rtuConfigControl1.ConnectStopBit);
-                                rtuConfigControl1.Parity = Convert.ToByte(rtuConfigControl1.ConnectParity);
+                                rtuConfigControl1.StopBit = rtuConfigControl1.ConnectStopBit;
+                                rtuConfigControl1.Parity = rtuConfigControl1.ConnectParity;
                                 this.comSetting.stopBit = rtuConfigControl1.StopBit;
                                 this.comSetting.parity = rtuConfigControl1.Parity;
                             }));
@@ -139,8 +138,7 @@ namespace PowerMeterUtility
                                     buttonDisconnect.PerformClick();
                                 }));
 
-                                string baudrate = mArgs.comNo;
-                                SetMeterConnState(MeterConnectState.FAILED, "Label.MeterReadFailed", baudrate, mArgs.modbusID.ToString());
+                                SetMeterConnState(MeterConnectState.FAILED, "Label.MeterReadFailed", mArgs.comNo, mArgs.modbusID.ToString());
 
                                 return;
                             }
@@ -427,8 +425,7 @@ namespace PowerMeterUtility
                                             ushort[] fwVersion_value = readValue as ushort[];
                                             if (fwVersion_value != null)
                                             {
-                                                string strFwVersion = string.Empty;
-                                                strFwVersion = fwVersion_value[0].ToString("X3");
+                                                string strFwVersion = fwVersion_value[0].ToString("X3");
                                                 if (strFwVersion.Length >= 2)
                                                 {
                                                     strFwVersion = strFwVersion.Substring(0, strFwVersion.Length - 2) + "." + strFwVersion.Substring(strFwVersion.Length - 2);
@@ -1228,7 +1225,7 @@ namespace PowerMeterUtility
                 {
                     // Each channel's live block sits 256 registers after the previous one.
                     // Example: ChannelSelectIndex 3 reads from 4352 + 768 = 5120.
-                    mArgs.startAddress = (ushort)(4352 + 256 * Convert.ToInt32(ChannelSelectIndex));
+                    mArgs.startAddress = (ushort)(4352 + 256 * ChannelSelectIndex);
                     mArgs.length = 80;
                 }
 

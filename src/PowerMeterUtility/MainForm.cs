@@ -789,7 +789,7 @@ namespace PowerMeterUtility
 				// The connect-time stop bit and parity are taken from the values just written
 				// (put back to the link's own when the meter refused them), before the reconnect
 				// below.
-				this.rtuConfigControl1.ConnectStopBit = Convert.ToByte(this.rtuConfigControl1.StopBit);
+				this.rtuConfigControl1.ConnectStopBit = this.rtuConfigControl1.StopBit;
 				this.rtuConfigControl1.ConnectParity = this.rtuConfigControl1.Parity;
 				// PerformClick raises Click only when the button can be selected. buttonConnect is
 				// clicked after the disconnect handler has made it visible and enabled.
@@ -857,8 +857,8 @@ namespace PowerMeterUtility
 
                     //change rtuConfigControl to default settings(including CT and PT)
                     rtuConfigControl1.BaudRate = 19200;
-                    rtuConfigControl1.StopBit = Byte.Parse("1");
-                    rtuConfigControl1.Parity = Byte.Parse("0");
+                    rtuConfigControl1.StopBit = 1;
+                    rtuConfigControl1.Parity = 0;
                     rtuConfigControl1.PTRatio = 100;
                     rtuConfigControl1.CTRatio = 1;
                     buttonDisconnect.PerformClick();

@@ -517,10 +517,9 @@ namespace PowerMeterUtility
                                                 values[0] = 2;
                                                 break;
                                         }
-                                        int stopbit = this.rtuConfigControl1.StopBit;
                                         // Stop bits are encoded as 0 for one and 1 for two; any
                                         // other value leaves the code at 0.
-                                        switch (stopbit)
+                                        switch (this.rtuConfigControl1.StopBit)
                                         {
                                             case 1:
                                                 values[1] = 0;

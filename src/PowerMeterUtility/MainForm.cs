@@ -556,13 +556,11 @@ namespace PowerMeterUtility
                                     values = new ushort[2];
                                 if (CommInterface == CommInterfaceType.Modbus_RTU)
                                 {
-                                    values = new ushort[2];
                                     values[0] = (ushort)(rtuConfigControl1.PTRatio);
                                     values[1] = (ushort)(rtuConfigControl1.CTRatio);
                                 }
                                 else if (CommInterface == CommInterfaceType.Modbus_TCP)
                                 {
-                                    values = new ushort[2];
                                     values[0] = (ushort)(mtcpConfigControl1.PTRatio);
                                     values[1] = (ushort)(mtcpConfigControl1.CTRatio);
                                 }

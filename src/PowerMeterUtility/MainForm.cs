@@ -582,20 +582,20 @@ namespace PowerMeterUtility
                     || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i"
                     || strMeterType == "PM-4324" || strMeterType == "PM-4312" || strMeterType == "PM-4324A" || strMeterType == "PM-5133")
                 {
-                    string strWiringModeBak = string.Empty;
+                    string strNewWiringMode = string.Empty;
                     values = new ushort[1];
                     if (CommInterface == CommInterfaceType.Modbus_RTU)
                     {
-                        strWiringModeBak = rtuConfigControl1.WiringMode;
+                        strNewWiringMode = rtuConfigControl1.WiringMode;
                     }
                     else if(CommInterface == CommInterfaceType.Modbus_TCP)
                     {
-                        strWiringModeBak = this.mtcpConfigControl1.WiringMode;
+                        strNewWiringMode = this.mtcpConfigControl1.WiringMode;
                     }
                     #region Wriing the value into device.
                     // An unrecognised wiring-mode string sets values to null. That skips the
                     // wiring write below but not the display-voltage or parity writes.
-                    switch (strWiringModeBak)
+                    switch (strNewWiringMode)
                     {
                         case "1P2W-1CT":
                             values[0] = 1;
@@ -640,7 +640,7 @@ namespace PowerMeterUtility
                     }
                         #region For PM-3133 FW 1.04 and greater & PM-5133 FW 1.04 & greater & PM-4324 devices
                         //when wiring mode is unchanged
-                        if (strWiringMode == strWiringModeBak)
+                        if (strWiringMode == strNewWiringMode)
                         {
                             // The firmware thresholds depend on the interface. PM-3133 and PM-5133
                             // need 1.03 over RTU but only 1.00 over TCP, and the other listed

@@ -933,38 +933,38 @@ namespace PowerMeterUtility
 				// A separate argument object leaves the shared mArgs_sys and mArgs_DO untouched.
 				// These writes sit outside any try, so an exception stops the sequence at that
 				// step and leaves the click handler.
-				Modbus_Func_Args mArgs1 = new Modbus_Func_Args();
-				mArgs1.comNo = mArgs.comNo;
-				mArgs1.modbusID = mArgs.modbusID;
-				mArgs1.funcNo = 0x10;
-				mArgs1.startAddress = 0x32;
-				mArgs1.length = 2;
+				Modbus_Func_Args mArgs_factory = new Modbus_Func_Args();
+				mArgs_factory.comNo = mArgs.comNo;
+				mArgs_factory.modbusID = mArgs.modbusID;
+				mArgs_factory.funcNo = 0x10;
+				mArgs_factory.startAddress = 0x32;
+				mArgs_factory.length = 2;
 
 				// The steps run in this order with their pauses: two words to 0x32–0x33, then 0x55
 				// to 0x32 alone, a wait, the force write to 0x34, a wait, and then 0x32–0x33
 				// cleared.
 				ushort[] dataValue = new ushort[] { 1, 0x100 };
-				pmmsClient.RTU_Write(mArgs1, dataValue);
+				pmmsClient.RTU_Write(mArgs_factory, dataValue);
 
-				mArgs1.length = 1;
+				mArgs_factory.length = 1;
 				dataValue = new ushort[] { 0x55 };
-				pmmsClient.RTU_Write(mArgs1, dataValue);
+				pmmsClient.RTU_Write(mArgs_factory, dataValue);
 
 				System.Threading.Thread.Sleep(1000);
 
 				//Write '0x34' (Force to default factory setting)
-				mArgs1.startAddress = 0x34;
-				mArgs1.length = 1;
+				mArgs_factory.startAddress = 0x34;
+				mArgs_factory.length = 1;
 				dataValue = new ushort[] { 0x55 };
-				pmmsClient.RTU_Write(mArgs1, dataValue);
+				pmmsClient.RTU_Write(mArgs_factory, dataValue);
 
 				System.Threading.Thread.Sleep(1000);
 
 				// Clear bit 0 in chunk 0x32, 0x33
-				mArgs1.startAddress = 0x32;
-				mArgs1.length = 2;
+				mArgs_factory.startAddress = 0x32;
+				mArgs_factory.length = 2;
 				dataValue = new ushort[] { 0x0, 0x0 };
-				pmmsClient.RTU_Write(mArgs1, dataValue);
+				pmmsClient.RTU_Write(mArgs_factory, dataValue);
 
 				// Write sync signal to 0x100C (4108)
 				this.Write_SysParam(0x100C, 0x55, false);

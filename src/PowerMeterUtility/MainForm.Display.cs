@@ -611,8 +611,8 @@ namespace PowerMeterUtility
 			// log.
 			if (readRateMilliSec >= 0)
 			{
-				string sReadRate = PluginCore.Localization.TextHelper.GetString("Label.Read");
-				labelRtuReadTime.Text = sReadRate + ": " + readRateMilliSec.ToString() + " ms";
+				string sReadLabel = PluginCore.Localization.TextHelper.GetString("Label.Read");
+				labelRtuReadTime.Text = sReadLabel + ": " + readRateMilliSec.ToString() + " ms";
 			}
 			else
 			{

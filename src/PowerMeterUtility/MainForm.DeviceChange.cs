@@ -28,9 +28,9 @@ namespace PowerMeterUtility
         /// </summary>
         public struct DEV_BROADCAST_PORT
         {
-            public uint dbcv_size;
-            public uint dbcv_devicetype;
-            public uint dbcv_reserved;
+            public uint dbcp_size;
+            public uint dbcp_devicetype;
+            public uint dbcp_reserved;
             public char dbcp_name;
         }
 
@@ -41,7 +41,7 @@ namespace PowerMeterUtility
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == 0x0219 && (int)m.WParam == 0x8000 && !IsDisconnect && CommInterface == CommInterfaceType.Modbus_RTU
-                && Marshal.PtrToStructure<DEV_BROADCAST_PORT>(m.LParam).dbcv_devicetype == 3
+                && Marshal.PtrToStructure<DEV_BROADCAST_PORT>(m.LParam).dbcp_devicetype == 3
                 && Marshal.PtrToStringUni(m.LParam + (int)Marshal.OffsetOf<DEV_BROADCAST_PORT>("dbcp_name")) == comSetting.comNo)
             {
                 pmmsClient.Re_Initial_COM_RTU_byTimer(comSetting);

@@ -176,8 +176,8 @@ namespace PowerMeterUtility
                     // Function 0x10 writes six consecutive registers from 0x1030 in the order
                     // year, month, day, hour, minute, second. A refused write is shown to the
                     // user and unchecks the box.
-                    mArgs.funcNo = (byte)0x10;
-                    mArgs.startAddress = (ushort)0x1030;
+                    mArgs.funcNo = 0x10;
+                    mArgs.startAddress = 0x1030;
                     mArgs.length = (ushort)sendnModbus.Length;
                   
                     try
@@ -259,12 +259,12 @@ namespace PowerMeterUtility
             try
             {
                 ushort[] sendpModbus = new ushort[1];
-                sendpModbus[0] = (ushort)0x7297;
+                sendpModbus[0] = 0x7297;
 
                 // Writes the single value 0x7297 to register 0x103B using a multiple-register
                 // write.
-                mArgs.funcNo = (byte)0x10;
-                mArgs.startAddress = (ushort)0x103B;
+                mArgs.funcNo = 0x10;
+                mArgs.startAddress = 0x103B;
                 mArgs.length = (ushort)sendpModbus.Length;
                 try
                 {
@@ -645,8 +645,8 @@ namespace PowerMeterUtility
                     sendnModbus[0] = bWriteValue;
 
                     // Function 0x05 forces a single coil at the typed decimal address.
-                    mArgs.funcNo = (byte)0x05;
-                    mArgs.startAddress = (ushort)WriteAddress;
+                    mArgs.funcNo = 0x05;
+                    mArgs.startAddress = WriteAddress;
                     mArgs.length = (ushort)sendnModbus.Length;
 
                     try
@@ -693,8 +693,8 @@ namespace PowerMeterUtility
                     sendnModbus[0] = WriteValue;
 
                     // Function 0x06 presets one holding register.
-                    mArgs.funcNo = (byte)0x06;
-                    mArgs.startAddress = (ushort)WriteAddress;
+                    mArgs.funcNo = 0x06;
+                    mArgs.startAddress = WriteAddress;
                     mArgs.length = (ushort)sendnModbus.Length;
 
                     try

@@ -258,8 +258,7 @@ namespace PowerMeterUtility
             HarmonicSelectIndex = comboBoxSelect.SelectedIndex;
             Invoke(new MethodInvoker(() =>
             {
-                ushort[] writeval = null;
-                writeval = new ushort[1];
+                ushort[] writeval = new ushort[1];
                 writeval[0] = (ushort)(comboBoxSelect.SelectedIndex);
                 mArgs.funcNo = 16;
                 // Models in this list keep a single harmonic-select register at 4113. Other models
@@ -306,8 +305,7 @@ namespace PowerMeterUtility
         {
             Invoke(new MethodInvoker(() =>
             {
-                ushort[] writeval = null;
-                writeval = new ushort[3];
+                ushort[] writeval = new ushort[3];
                 // Convert.ToInt16 throws on empty or non-numeric text. The limit boxes are
                 // normalised on lost focus, but nothing here guards against bad text.
                 writeval[0] = (ushort)Convert.ToInt16(textBoxVoltageDipLimit.Text);
@@ -356,10 +354,7 @@ namespace PowerMeterUtility
 
         private void buttonResetSagCounts_Click(object sender, EventArgs e)
         {
-            ushort[] writeval = null;
-
-
-            writeval = new ushort[1];
+            ushort[] writeval = new ushort[1];
 
             // The value 0x55 written to 4115 or 4116 resets the corresponding event counter.
             writeval[0] = 0x55;
@@ -377,9 +372,7 @@ namespace PowerMeterUtility
 
         private void buttonResetOVCounts_Click(object sender, EventArgs e)
         {
-            ushort[] writeval = null;
-
-            writeval = new ushort[1];
+            ushort[] writeval = new ushort[1];
             writeval[0] = 0x55;
             mArgs.funcNo = 16;
             mArgs.startAddress = 4116;
@@ -398,8 +391,7 @@ namespace PowerMeterUtility
             HarmonicSelectIndex = comboBoxSelect.SelectedIndex;
             Invoke(new MethodInvoker(() =>
             {
-                ushort[] writeval = null;
-                writeval = new ushort[1];
+                ushort[] writeval = new ushort[1];
                 writeval[0] = (ushort)(comboBoxSelect2.SelectedIndex);
                 mArgs.funcNo = 16;
                 if (strMeterType == "PM-3133" || strMeterType == ("PM-3133-Log" ) || strMeterType == "PM-3033" || strMeterType == ("PM-3033-Log" ) || strMeterType == "I-8033W-PM" || strMeterType == "PM-2133D" || strMeterType == "PM-3133i" || strMeterType == "PM-5133")

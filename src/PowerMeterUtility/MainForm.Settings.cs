@@ -119,41 +119,41 @@ namespace PowerMeterUtility
 
         private void saveLogFileHeader(string filePath)
         {
-            string tmpStr = "DateTime,";
+            string header = "DateTime,";
             // The models in this first group log three phases a, b and c plus averages and totals.
             // Other models add phase b and then phases c and d according to their channel count.
             // The frequency columns appear only when the matching channel panel is visible, so the
             // header must follow the same rules as the code that writes the data rows.
             if (strMeterType.Contains("PM-2133") || strMeterType.Contains("PM-3133") || strMeterType.Contains("PM-3033") || strMeterType.Contains("I-8033W-PM") || strMeterType.Contains("PM-4324") || strMeterType.Contains("PM-4312") || strMeterType.Contains("PM-5133"))
             {
-                tmpStr += ("V_a,I_a,kW_a,kVAR_a,kVA_a,PF_a,kWh_a,kVARh_a,kVAh_a,"
+                header += ("V_a,I_a,kW_a,kVAR_a,kVA_a,PF_a,kWh_a,kVARh_a,kVAh_a,"
                         + "V_b,I_b,kW_b,kVAR_b,kVA_b,PF_b,kWh_b,kVARh_b,kVAh_b,"
                         + "V_c,I_c,kW_c,kVAR_c,kVA_c,PF_c,kWh_c,kVARh_c,kVAh_c,"
                         + "V_avg,I_avg,kW_tot,kVAR_tot,kVA_tot,PF_tot,kWh_tot,kVARh_tot,kVAh_tot,");
                 if (panel_grpCh4.Visible)
                 {
-                    tmpStr += ("Freq_a,Freq_b,Freq_c,Freq_Max,");
+                    header += ("Freq_a,Freq_b,Freq_c,Freq_Max,");
                 }
             }
             else
             {
-                tmpStr += ("V_a,I_a,kW_a,kVAR_a,kVA_a,PF_a,kWh_a,kVARh_a,kVAh_a,");
+                header += ("V_a,I_a,kW_a,kVAR_a,kVA_a,PF_a,kWh_a,kVARh_a,kVAh_a,");
                 if (strMeterType == "PM-2134" || strMeterType == "PM-3112" || strMeterType == "PM-3114")
                 {
-                    tmpStr += ("V_b,I_b,kW_b,kVAR_b,kVA_b,PF_b,kWh_b,kVARh_b,kVAh_b,");
+                    header += ("V_b,I_b,kW_b,kVAR_b,kVA_b,PF_b,kWh_b,kVARh_b,kVAh_b,");
                 }
                 if (strMeterType == "PM-2134" || strMeterType == "PM-3114")
                 {
-                    tmpStr += ("V_c,I_c,kW_c,kVAR_c,kVA_c,PF_c,kWh_c,kVARh_c,kVAh_c,"
+                    header += ("V_c,I_c,kW_c,kVAR_c,kVA_c,PF_c,kWh_c,kVARh_c,kVAh_c,"
                             + "V_d,I_d,kW_d,kVAR_d,kVA_d,PF_d,kWh_d,kVARh_d,kVAh_d,");
                 }
                 if (panel_grpCh5.Visible)
                 {
-                    tmpStr += ("Freq_a,Freq_b,");
+                    header += ("Freq_a,Freq_b,");
                 }
                 if (panel_grpCh4.Visible)
                 {
-                    tmpStr += ("Freq_c,Freq_d,");
+                    header += ("Freq_c,Freq_d,");
                 }
             }
             // A write failure is ignored, so a header can be missing without the user being told.
@@ -161,7 +161,7 @@ namespace PowerMeterUtility
             {
                 using (StreamWriter sw = new StreamWriter(filePath, true))
                 {
-                    sw.WriteLine(tmpStr);
+                    sw.WriteLine(header);
                 }
             }
             catch { }

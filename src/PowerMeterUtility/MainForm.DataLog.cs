@@ -729,15 +729,15 @@ namespace PowerMeterUtility
 
         private void HexRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            bool tmpbln = HexRadioButton.Checked;
+            bool hexChecked = HexRadioButton.Checked;
             // The read hex marker is hidden for read functions 0 and 1, and the write marker is
             // hidden for function 0 (force coil), whose value is only 0 or 1.
-            if (tmpbln && ReadFunctionComboBox.SelectedIndex != 0
+            if (hexChecked && ReadFunctionComboBox.SelectedIndex != 0
                 && ReadFunctionComboBox.SelectedIndex != 1)
             {
                 HexLabel1.Visible = true;
             }
-            if (tmpbln && WriteFunctionComboBox.SelectedIndex != 0)
+            if (hexChecked && WriteFunctionComboBox.SelectedIndex != 0)
             {
                 HexLabel2.Visible = true;
             }

@@ -326,8 +326,8 @@ namespace PowerMeterUtility
 
                         // The 32-bit record count is stored low word first: words 0x0010 and
                         // 0x0001 give (1 << 16) | 16 = 65552.
-                        int combin_value = (tempRecord[1] << 16) | tempRecord[0];
-                        Records.Text = combin_value.ToString();
+                        int recordCount = (tempRecord[1] << 16) | tempRecord[0];
+                        Records.Text = recordCount.ToString();
                         // Two more words are skipped after the count, so the status word is read
                         // from offset 10.
                         pos += 2;
@@ -394,8 +394,8 @@ namespace PowerMeterUtility
                         Array.Copy(Modbus_Table, pos, tempRecord, 0, tempRecord.Length);
                         pos += tempRecord.Length;
 
-                        int combin_value = (tempRecord[1] << 16) | tempRecord[0];
-                        Records.Text = combin_value.ToString();
+                        int recordCount = (tempRecord[1] << 16) | tempRecord[0];
+                        Records.Text = recordCount.ToString();
                         pos += 2;
 
                         //===================================================================================

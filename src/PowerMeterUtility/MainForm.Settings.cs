@@ -525,8 +525,7 @@ namespace PowerMeterUtility
             if (e.Button == MouseButtons.Right)
             {
                 // An empty context menu replaces the default right-click menu of the edit box.
-                ContextMenuStrip m = new ContextMenuStrip();
-                (sender as ComboBox).ContextMenuStrip = m;
+                (sender as ComboBox).ContextMenuStrip = new ContextMenuStrip();
             }
         }
         #endregion

@@ -562,7 +562,6 @@ namespace PowerMeterUtility
             {
                 uint Convert_up = 0;
                 ushort[] Set_time = new ushort[2];
-                ushort[] Read_First_Time = new ushort[6];
 
                 // Convert_up is always zero here, so both halves of the two-register value written
                 // to 4172 are zero. The low word goes first, then the high word.
@@ -582,7 +581,7 @@ namespace PowerMeterUtility
                 // The six registers read from 4174 are taken as year, month, day, hour, minute and
                 // second. A null reply, or values outside the DateTime ranges, leave First_Time at
                 // the current time.
-                Read_First_Time = obj as ushort[];
+                ushort[] Read_First_Time = obj as ushort[];
                 try
                 {
                     First_Time = new DateTime(Read_First_Time[0], Read_First_Time[1], Read_First_Time[2], Read_First_Time[3], Read_First_Time[4], Read_First_Time[5]);

@@ -164,25 +164,25 @@ namespace PowerMeterUtility
                 Reload_Datalogger_Flag = false;
                 try
                 {
-                    ushort[] sendnModbus = new ushort[6];
+                    ushort[] values = new ushort[6];
                     DateTime now = DateTime.Now;
-                    sendnModbus[0] = (ushort)now.Year;
-                    sendnModbus[1] = (ushort)now.Month;
-                    sendnModbus[2] = (ushort)now.Day;
-                    sendnModbus[3] = (ushort)now.Hour;
-                    sendnModbus[4] = (ushort)now.Minute;
-                    sendnModbus[5] = (ushort)now.Second;
+                    values[0] = (ushort)now.Year;
+                    values[1] = (ushort)now.Month;
+                    values[2] = (ushort)now.Day;
+                    values[3] = (ushort)now.Hour;
+                    values[4] = (ushort)now.Minute;
+                    values[5] = (ushort)now.Second;
 
                     // Function 0x10 writes six consecutive registers from 0x1030 in the order
                     // year, month, day, hour, minute, second. A refused write is shown to the
                     // user and unchecks the box.
                     mArgs.funcNo = 0x10;
                     mArgs.startAddress = 0x1030;
-                    mArgs.length = (ushort)sendnModbus.Length;
+                    mArgs.length = (ushort)values.Length;
                   
                     try
                     {
-                        if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendnModbus)))
+                        if (!WriteSucceeded(pmmsClient.RTU_Write(mArgs, values)))
                         {
                             Sync_checkBox.Checked = false;
                         }
@@ -258,17 +258,17 @@ namespace PowerMeterUtility
 
             try
             {
-                ushort[] sendpModbus = new ushort[1];
-                sendpModbus[0] = 0x7297;
+                ushort[] values = new ushort[1];
+                values[0] = 0x7297;
 
                 // Writes the single value 0x7297 to register 0x103B using a multiple-register
                 // write.
                 mArgs.funcNo = 0x10;
                 mArgs.startAddress = 0x103B;
-                mArgs.length = (ushort)sendpModbus.Length;
+                mArgs.length = (ushort)values.Length;
                 try
                 {
-                    reset = WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendpModbus));
+                    reset = WriteSucceeded(pmmsClient.RTU_Write(mArgs, values));
                 }
                 catch
                 {
@@ -641,17 +641,17 @@ namespace PowerMeterUtility
                 }
                 try
                 {
-                    bool[] sendnModbus = new bool[1];
-                    sendnModbus[0] = bWriteValue;
+                    bool[] values = new bool[1];
+                    values[0] = bWriteValue;
 
                     // Function 0x05 forces a single coil at the typed decimal address.
                     mArgs.funcNo = 0x05;
                     mArgs.startAddress = WriteAddress;
-                    mArgs.length = (ushort)sendnModbus.Length;
+                    mArgs.length = (ushort)values.Length;
 
                     try
                     {
-                        WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendnModbus));
+                        WriteSucceeded(pmmsClient.RTU_Write(mArgs, values));
                     }
                     catch
                     {
@@ -689,17 +689,17 @@ namespace PowerMeterUtility
                 }
                 try
                 {
-                    ushort[] sendnModbus = new ushort[1];
-                    sendnModbus[0] = WriteValue;
+                    ushort[] values = new ushort[1];
+                    values[0] = WriteValue;
 
                     // Function 0x06 presets one holding register.
                     mArgs.funcNo = 0x06;
                     mArgs.startAddress = WriteAddress;
-                    mArgs.length = (ushort)sendnModbus.Length;
+                    mArgs.length = (ushort)values.Length;
 
                     try
                     {
-                        WriteSucceeded(pmmsClient.RTU_Write(mArgs, sendnModbus));
+                        WriteSucceeded(pmmsClient.RTU_Write(mArgs, values));
                     }
                     catch
                     {

@@ -129,7 +129,7 @@ namespace PowerMeterUtility.Actions
                 {
                     DisposableSerialPort port = new DisposableSerialPort(sCOM);
                     port.BaudRate = comSet.baudRate;
-                    port.DataBits = (int)comSet.dataBit;
+                    port.DataBits = comSet.dataBit;
                     port.Parity = DefaultParity[(int)comSet.parity];
                     port.StopBits = (comSet.stopBit == 1 ? StopBits.One : StopBits.Two);
                     port.ReadTimeout = comSet.timeout;
@@ -180,7 +180,7 @@ namespace PowerMeterUtility.Actions
                 {
                     DisposableSerialPort port = new DisposableSerialPort(comNo);
                     port.BaudRate = comSet.baudRate;
-                    port.DataBits = (int)comSet.dataBit;
+                    port.DataBits = comSet.dataBit;
                     // comSet.parity is used as an index into DefaultParity, so its value must stay
                     // within 0..2.
                     port.Parity = DefaultParity[(int)comSet.parity];
@@ -434,7 +434,6 @@ namespace PowerMeterUtility.Actions
         {
             try
             {
-                string comPort = comSetting.comNo;
                 // retryNo is a field shared by timer runs. Starting another rebind resets the
                 // count for any run still in progress.
                 retryNo = 0;
@@ -538,7 +537,7 @@ namespace PowerMeterUtility.Actions
             {
                 DisposableSerialPort newPort = new DisposableSerialPort(comPort);
                 newPort.BaudRate = comSetting.baudRate;
-                newPort.DataBits = (int)comSetting.dataBit; // DataBit
+                newPort.DataBits = comSetting.dataBit; // DataBit
                 newPort.Parity = DefaultParity[(int)comSetting.parity];
                 newPort.StopBits = (comSetting.stopBit == 1 ? StopBits.One : StopBits.Two);
                 newPort.ReadTimeout = comSetting.timeout;
@@ -968,7 +967,7 @@ namespace PowerMeterUtility.Actions
         public static int[] DefaultBaudrate = new int[] { 9600, 19200, 38400, 115200 };
 
         /// <summary>
-        /// Indexed by DevNode.StopBit and DevNode.Parity cast to int, so those values must stay
+        /// Indexed by DevNode.StopBit and DevNode.Parity, so those values must stay
         /// within 0..2.
         /// </summary>
         public static StopBits[] DefaultStopBit = new StopBits[] { StopBits.None, 
@@ -985,8 +984,8 @@ namespace PowerMeterUtility.Actions
         {
             string comPort = devNode.ComNo;
             byte slaveID = devNode.Address;
-            int stopBitIndex = (int)devNode.StopBit;
-            int parityIndex = (int)devNode.Parity;
+            int stopBitIndex = devNode.StopBit;
+            int parityIndex = devNode.Parity;
             DisposableSerialPort serialPort = null;
             // Reuses the mapped port and its master. Otherwise a port is opened at 19200 and
             // registered in all maps, so RTU_Read can find it.
@@ -1068,7 +1067,7 @@ namespace PowerMeterUtility.Actions
                             // index. With stop-bit index 2 and 19200 (index 1) the result is 2 * 4
                             // + 1 = 9. Reordering or resizing DefaultBaudrate changes the meaning
                             // of every returned value.
-                            return (int)(stopBitIndex * DefaultBaudrate.Length + i);
+                            return stopBitIndex * DefaultBaudrate.Length + i;
                         }
                     }
 

@@ -115,12 +115,12 @@ namespace PowerMeterUtility.Actions
         {
             int ret = -1;
             string sCOM = string.Empty;
-            string msg = string.Empty;
+            string nodeName = string.Empty;
             byte slaveAddress = 0;
 
             try
             {
-                msg = devNode.Text;
+                nodeName = devNode.Text;
                 slaveAddress = devNode.Address;
                 sCOM = devNode.ComNo;
                 // Nothing is opened when the link already exists or comSet names a different port.
@@ -152,7 +152,7 @@ namespace PowerMeterUtility.Actions
             {
                 string StrConnFailed = PluginCore.Localization.TextHelper.GetString("Info.ConnFailed");
                 string strMessage = PluginCore.Localization.TextHelper.GetString("Label.ComSettingError");
-                strMessage = string.Format(strMessage, sCOM, msg, slaveAddress);
+                strMessage = string.Format(strMessage, sCOM, nodeName, slaveAddress);
                 MessageBox.Show(ex.Message + "\n\n" + strMessage, StrConnFailed, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ret = -2;
             }
@@ -168,9 +168,9 @@ namespace PowerMeterUtility.Actions
                 if (string.IsNullOrEmpty(comNo))
                 {
                     string Strmsg = PluginCore.Localization.TextHelper.GetString("Info.NoAvailableComPort");
-                    string Strttltitle = PluginCore.Localization.TextHelper.GetString("Title.ErrorDialog");
+                    string StrTitle = PluginCore.Localization.TextHelper.GetString("Title.ErrorDialog");
 
-                    MessageBox.Show(Strmsg, Strttltitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Strmsg, StrTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return -1;
                 }
 
@@ -406,15 +406,15 @@ namespace PowerMeterUtility.Actions
                 string ipPort = ipAddress + ":" + tcpSetting.portNo.ToString();
                 // Any failure here is swallowed and leaves no entry for ipPort. Reads and writes
                 // then return E_FAIL until a later rebind succeeds.
-                TcpClient client2 = new TcpClient(ipAddress, tcpSetting.portNo);
-                tcpCollector.Add(client2);
-                tcpMap[ipPort] = client2;
+                TcpClient newClient = new TcpClient(ipAddress, tcpSetting.portNo);
+                tcpCollector.Add(newClient);
+                tcpMap[ipPort] = newClient;
                 // The socket timeouts are set as well as the transport timeouts, so both layers
                 // use tcpSetting.timeout.
-                client2.ReceiveTimeout = tcpSetting.timeout;
-                client2.SendTimeout = tcpSetting.timeout;
+                newClient.ReceiveTimeout = tcpSetting.timeout;
+                newClient.SendTimeout = tcpSetting.timeout;
 
-                IModbusMaster modbus = ModbusIpMaster.CreateIp(client2);
+                IModbusMaster modbus = ModbusIpMaster.CreateIp(newClient);
                 modbus.Transport.ReadTimeout = tcpSetting.timeout;
                 modbus.Transport.WriteTimeout = tcpSetting.timeout;
                 modbus.Transport.Retries = 1;

@@ -211,17 +211,17 @@ namespace PowerMeterUtility.Helps
                                 // string contains "".
                                 if (uMdInfo.NameStr.Contains(SearchMatchString) || uMdInfo.AliasStr.Contains(SearchMatchString))
                                 {
-                                    bool isExisted1 = false;
+                                    bool isExisted = false;
                                     foreach (UdpModuleInfo item in UdpModuleInfoList)
                                     {
                                         // A repeat reply from the same module is detected by its
                                         // full text, so one whose text changed is added again.
                                         if (item.AllInfoStr.EndsWith(responseDataContinue))
                                         {
-                                            isExisted1 = true;
+                                            isExisted = true;
                                         }
                                     }
-                                    if (!isExisted1)
+                                    if (!isExisted)
                                     {
                                         UdpModuleInfoList.Add(uMdInfo);
                                     }
@@ -301,8 +301,8 @@ namespace PowerMeterUtility.Helps
                 // Discards at most one stale datagram left over from an earlier search.
                 if (udplistener.Available > 0)
                 {
-                    IPEndPoint groupEP1 = new IPEndPoint(0, 0);
-                    udplistener.Receive(ref groupEP1);
+                    IPEndPoint groupEP = new IPEndPoint(0, 0);
+                    udplistener.Receive(ref groupEP);
                 }
                 #endregion
 

@@ -430,9 +430,9 @@ namespace PowerMeterUtility.Dialogs
 
         private void listView_udp_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool stat = listView_udp.SelectedIndices.Count > 0;
-            btn_OK.Enabled = stat;
-            btn_configuration.Enabled = stat;
+            bool hasSelection = listView_udp.SelectedIndices.Count > 0;
+            btn_OK.Enabled = hasSelection;
+            btn_configuration.Enabled = hasSelection;
         }
         #endregion
 

@@ -191,22 +191,22 @@ namespace PowerMeterUtility.Helps
 
                     if (udplistener.Available > 0)
                     {
-                        Byte[] receiveByteContinue = udplistener.Receive(ref groupEP);
-                        String responseDataContinue = Encoding.ASCII.GetString(receiveByteContinue).Trim(System.Environment.NewLine.ToCharArray());
-                        Debuglog.WriteLine(responseDataContinue);
+                        Byte[] receiveBytes = udplistener.Receive(ref groupEP);
+                        String responseData = Encoding.ASCII.GetString(receiveBytes).Trim(System.Environment.NewLine.ToCharArray());
+                        Debuglog.WriteLine(responseData);
 
-                        if (!String.IsNullOrEmpty(responseDataContinue))
+                        if (!String.IsNullOrEmpty(responseData))
                         {
                             // A configuration reply ends the thread at once; other datagrams
                             // during a configuration are discarded.
-                            if (UdpSendCmdType == 1 && responseDataContinue.Contains("LANNOTRA7188E,81"))//针对性地接受基本设置的UDP 响应
+                            if (UdpSendCmdType == 1 && responseData.Contains("LANNOTRA7188E,81"))//针对性地接受基本设置的UDP 响应
                             {
-                                SettingRespStr = responseDataContinue;
+                                SettingRespStr = responseData;
                                 break;
                             }
                             else if (UdpSendCmdType == 0)//类型为发现模块
                             {
-                                UdpModuleInfo uMdInfo = new UdpModuleInfo(responseDataContinue);
+                                UdpModuleInfo uMdInfo = new UdpModuleInfo(responseData);
                                 // An empty SearchMatchString matches every module, since every
                                 // string contains "".
                                 if (uMdInfo.NameStr.Contains(SearchMatchString) || uMdInfo.AliasStr.Contains(SearchMatchString))
@@ -216,7 +216,7 @@ namespace PowerMeterUtility.Helps
                                     {
                                         // A repeat reply from the same module is detected by its
                                         // full text, so one whose text changed is added again.
-                                        if (item.AllInfoStr.EndsWith(responseDataContinue))
+                                        if (item.AllInfoStr.EndsWith(responseData))
                                         {
                                             isExisted = true;
                                         }

@@ -25,8 +25,8 @@ namespace PluginCore.Localization
             {
                 if (!initialized)
                 {
-                    string description = base.Description;
-                    DescriptionValue = TextHelper.GetString(description);
+                    string key = base.Description;
+                    DescriptionValue = TextHelper.GetString(key);
                     if (DescriptionValue == null) DescriptionValue = String.Empty;
                     initialized = true;
                 }

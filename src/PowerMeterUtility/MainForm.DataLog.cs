@@ -717,7 +717,7 @@ namespace PowerMeterUtility
             }
         }
 
-        private void SingedRadioButton_CheckedChanged(object sender, EventArgs e)
+        private void UnsignedRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             // Choosing unsigned hides both hex markers whichever functions are selected.
             if (UnsignedRadioButton.Checked)

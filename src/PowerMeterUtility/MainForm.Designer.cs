@@ -3889,7 +3889,7 @@ namespace PowerMeterUtility
             UnsignedRadioButton.TabStop = true;
             UnsignedRadioButton.Text = "Unsigned";
             UnsignedRadioButton.UseVisualStyleBackColor = true;
-            UnsignedRadioButton.CheckedChanged += new EventHandler(SingedRadioButton_CheckedChanged);
+            UnsignedRadioButton.CheckedChanged += new EventHandler(UnsignedRadioButton_CheckedChanged);
             // 
             // WriteFunctionComboBox
             // 

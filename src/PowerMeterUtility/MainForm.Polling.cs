@@ -376,10 +376,10 @@ namespace PowerMeterUtility
                                                 // A value other than -1 carries a pending channel
                                                 // selection from a remote update. It is applied once
                                                 // and then reset.
-                                                if (intchannelindex != -1) //remote update channel
+                                                if (restoreChannelIndex != -1) //remote update channel
                                                 {
-                                                    comboBoxChannel.SelectedIndex = intchannelindex;
-                                                    intchannelindex = -1;   //reset value
+                                                    comboBoxChannel.SelectedIndex = restoreChannelIndex;
+                                                    restoreChannelIndex = -1;   //reset value
                                                 }
 
                                                 labelChannel.Visible = true;

@@ -53,7 +53,7 @@ namespace PowerMeterUtility
 		private int intDisplayVoltage;
 		private int ChannelSelectIndex;
 		// -1 means no channel is waiting to be restored after a reconnect.
-		private int intchannelindex = -1;
+		private int restoreChannelIndex = -1;
 		private int HarmonicSelectIndex;
 		private int errCount;
 		private int counter_lograte;
@@ -433,7 +433,7 @@ namespace PowerMeterUtility
                                 {
                                     //2012-03-29: PM-4324 Split Core (start)
                                     //PT
-                                    this.intchannelindex = ChannelSelectIndex;
+                                    this.restoreChannelIndex = ChannelSelectIndex;
                                     values = new ushort[1];
                                     if (CommInterface == CommInterfaceType.Modbus_RTU)
                                     {

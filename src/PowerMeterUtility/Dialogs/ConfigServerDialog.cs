@@ -24,7 +24,7 @@ namespace PowerMeterUtility.Dialogs
         /// Fills the fields from UdpSearcher's search results. index is the module's 1-based
         /// number there. OK stays disabled until a known index is set.
         /// </summary>
-        public void SetProject(int index)
+        public void SetModule(int index)
         {
             string name = string.Empty;
             string alias = string.Empty;

@@ -366,7 +366,7 @@ namespace PowerMeterUtility.Dialogs
                 idx = Int32.Parse(this.listView_udp.SelectedItems[0].SubItems[7].Text);
 
                 ConfigServerDialog configDlg = new ConfigServerDialog();
-                configDlg.SetProject(idx);
+                configDlg.SetModule(idx);
                 configDlg.ShowDialog();
                 configDlg.Dispose();
                 if (configDlg.PropertiesChanged)
